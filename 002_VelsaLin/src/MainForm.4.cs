@@ -1,12 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Setting;
-using ABXY_SwapProfile;
-using Writer;
-using VelsaLin.SRC;
 using XInputEngine;
-using XInput;
 
 namespace VelsaLin
 {

@@ -312,6 +312,8 @@ namespace VelsaLin
                     checkVScrollbarVisible();
 
                     this.minimizeOnStart = loadAppSettings();
+                    // The trial runs while no licence is accepted.
+                    this.trial_timer.Enabled = prem_email.Length == 0;
 
                     this.interface_comboBox.SelectedIndex = 0;
 
@@ -563,8 +565,8 @@ namespace VelsaLin
             // closing, and the static reference is cleared so nothing touches the disposed form.
             if (VelsaLin.Simulator.keyboardForm != null)
             {
-                this.melrarenKeyboard_Form.checkStatesTimer.Close();
-                this.melrarenKeyboard_Form.remoteClosing = true;
+                melrarenKeyboard_Form.checkStatesTimer.Close();
+                melrarenKeyboard_Form.remoteClosing = true;
                 VelsaLin.Simulator.keyboardForm.Close();
                 VelsaLin.Simulator.keyboardForm = null;
             }
@@ -586,16 +588,16 @@ namespace VelsaLin
 
                     // The translated text replaces the literal set two lines above; the literal
                     // only shows if no translation exists.
-                    this.stop_toolStripMenuItem.Text = this.translations.getTextById(178, "Stop");
-                    this.stop_toolStripMenuItem.ToolTipText = this.translations.getTextById(179, "Stops joystick polling");
+                    this.stop_toolStripMenuItem.Text = translations.getTextById(178, "Stop");
+                    this.stop_toolStripMenuItem.ToolTipText = translations.getTextById(179, "Stops joystick polling");
                 }
                 else
                 {
                     this.stop_toolStripMenuItem.Text = "Start";
                     this.stop_toolStripMenuItem.Image = VelsaLin.Properties.Resources.start;
 
-                    this.stop_toolStripMenuItem.Text = this.translations.getTextById(174, "Start");
-                    this.stop_toolStripMenuItem.ToolTipText = this.translations.getTextById(175, "Starts joystick polling");
+                    this.stop_toolStripMenuItem.Text = translations.getTextById(174, "Start");
+                    this.stop_toolStripMenuItem.ToolTipText = translations.getTextById(175, "Starts joystick polling");
                 }
             }
         }
@@ -615,7 +617,7 @@ namespace VelsaLin
 
         private void englishToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.translations.curLangIndex = 0;
+            translations.curLangIndex = 0;
             this.setLanguage();
 
             this.saveAppSettings();
@@ -623,7 +625,7 @@ namespace VelsaLin
 
         private void russianToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.translations.curLangIndex = 1;
+            translations.curLangIndex = 1;
             this.setLanguage();
 
             this.saveAppSettings();

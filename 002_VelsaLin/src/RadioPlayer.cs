@@ -15,6 +15,15 @@ namespace VelsaLin
         private MainForm mainForm;
         private string radioStr;
         private string radioPosStr;
+
+        public radioPlayer(MainForm form)
+        {
+            mainForm = form;
+            m_Player = new WindowsMediaPlayer();
+            m_Player.PlayStateChange += new _WMPOCXEvents_PlayStateChangeEventHandler(Player_PlayStateChange);
+            m_Player.MediaError += new _WMPOCXEvents_MediaErrorEventHandler(Player_MediaError);
+        }
+
         /// <summary>
         /// Toggles playback: returns 0 after stopping, 1 after resuming or starting, 2 on error.
         /// </summary>

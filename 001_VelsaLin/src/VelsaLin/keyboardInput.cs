@@ -486,7 +486,7 @@ namespace VelsaLin
 
         #region dll_functions
         [DllImport("user32.dll", SetLastError = true)]
-        private static extern uint SendInput(uint numberOfInputs, INPUT[] inputs, int sizeOfInputStructure);
+        internal static extern uint SendInput(uint numberOfInputs, INPUT[] inputs, int sizeOfInputStructure);
         [DllImport("user32.dll")]
         static extern short GetAsyncKeyState(Keys vKey);
         [DllImport("user32.dll", CharSet = CharSet.Auto)]

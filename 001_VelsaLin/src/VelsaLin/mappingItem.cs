@@ -26,13 +26,13 @@ namespace VelsaLin
         public enum Directions { Minus, Plus }
 
         //updated in md3.0
-        public enum Types { Key, MouseBtn, MouseWheelUp, MouseWheelDown, Switch,
+        public enum Types { Keyboard, MouseButton, MouseWheelUp, MouseWheelDown, Mouse2,
 
-            JoystickBtn, JoystickAxis, MouseMoveUp, MouseMoveDown, MouseMoveLeft,
-            MouseMoveRight, Vibration, JoystickTrigger,
+            Button, AxisToButton, MouseMoveUp, MouseMoveDown, MouseMoveLeft,
+            MouseMoveRight, Vibration, TriggerToButton,
 
             Radio, NextConfig, Help, MelraRenKeyboard, KbdLeft, KbdRight,
-            KbdRow1Select, KbdRow2Select, KbdRow3Select, KbdRow4Select, KbdRow5Select};
+            kbdRow1Select, kbdRow2Select, kbdRow3Select, kbdRow4Select, kbdRow5Select};
 
         //added in md1.3, updated in 3.0
         private int scrollCount;
