@@ -400,14 +400,12 @@ namespace VelsaLin
             string lastApp = "";
             while (!worker.CancellationPending)
             {
-                try
+                string app = foregroundApp();
+                if (app != null && app != lastApp)
                 {
-                    uint pid;
-                    GetWindowThreadProcessId(GetForegroundWindow(), out pid);
-                    string app = pid == 0 || pid == myProc.Id ? lastApp : Process.GetProcessById((int)pid).ProcessName;
-                    if (app != lastApp)
+                    lastApp = app;
+                    try
                     {
-                        lastApp = app;
                         existingAutoConfigApps = scanAutoConfigDir();
                         AutoConfigApp config = existingAutoConfigApps.Where(a => a.name == app).OrderBy(a => a.index).FirstOrDefault()
                             ?? existingAutoConfigApps.Where(a => a.name == "default").OrderBy(a => a.index).FirstOrDefault();
@@ -421,14 +419,36 @@ namespace VelsaLin
                             }));
                         }
                     }
-                }
-                catch (Exception ex)
-                {
-                    UtilsUI.error_log(ex);
+                    catch (Exception ex)
+                    {
+                        UtilsUI.error_log(ex);
+                    }
                 }
                 Thread.Sleep(500);
             }
             e.Cancel = true;
+        }
+
+        /// <summary>
+        /// Process name of the program in the foreground; null for none, for this program, or
+        /// for one that has ended since.
+        /// </summary>
+        private string foregroundApp()
+        {
+            uint pid;
+            GetWindowThreadProcessId(GetForegroundWindow(), out pid);
+            if (pid == 0 || pid == myProc.Id)
+            {
+                return null;
+            }
+            try
+            {
+                return Process.GetProcessById((int)pid).ProcessName;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
     }
 }
