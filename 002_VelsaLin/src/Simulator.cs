@@ -119,8 +119,9 @@ namespace VelsaLin
 			if (deviceIndex > 0) {
 				str = "("+deviceIndex+") ";
 			}
-			// The user's Action description takes priority over the raw output name.
-			if (description.Length > 0){
+			// The user's Action description takes priority over the raw output name. A description
+			// that is only the direction prefix ("Up: ") is empty.
+			if (description.Length > 0 && !output.StartsWith(description)){
 				str = str + description;
 			}else{
 				str = str + output;

@@ -201,12 +201,12 @@ namespace VelsaLin.Tests
             Run(() =>
             {
                 Row("Keyboard A", "Joystick0 Button A", "Jump");
-                Row("Keyboard B", "Joystick0 D-pad Up", "Run");
+                Row("Keyboard B", "Joystick0 D-pad Up");
                 App.Call(form, "help_button_Click", null, EventArgs.Empty);
                 HelpForm help = App.Get<HelpForm>(typeof(Simulator), "helpForm");
                 HelpTable table = App.Get<HelpTable>(help, "m_HelpTable");
                 Assert.Equal("Jump", table.ButtonA_Str);
-                Assert.Equal("Up: Run", table.DPad_Str);
+                Assert.Equal("Up: Keyboard B", table.DPad_Str);
                 Assert.Equal("Not Assigned", table.ButtonB_Str);
                 App.Call(help, "HelpForm_Click", help, EventArgs.Empty);
                 Assert.True(help.IsDisposed);
