@@ -9,10 +9,11 @@ if [ -z "$DISPLAY" ]; then
     export DISPLAY=:93
     sleep 2
 fi
+home="$HOME"
 work=$(mktemp -d)
 mkdir -p "$work/.mono/registry/CurrentUser/software/microsoft/windows/currentversion/run"
 out="$PWD/tests/VelsaLin.Tests/bin/Debug/net48"
-HOME="$work" DOTNET_CLI_HOME="$HOME" NUGET_PACKAGES="${NUGET_PACKAGES:-$HOME/.nuget/packages}" \
+HOME="$work" DOTNET_CLI_HOME="$home" NUGET_PACKAGES="${NUGET_PACKAGES:-$home/.nuget/packages}" \
     XDG_DATA_HOME="$work/data" MONO_IOMAP=all LD_LIBRARY_PATH="$out" \
     XINPUT_STATE="$work/controllers.txt" WINSTUB_LOG="$work/events.log" FOREGROUND_PID="$work/foreground.pid" \
     dotnet test tests/VelsaLin.Tests --no-build -nologo "$@"
