@@ -129,7 +129,7 @@ namespace VelsaLin.Tests
                 jst.AxisInfoList_Y.Add(new AxisInfo { value = typeof(EmbJoystick_XInput).GetProperty("StickLeftY"), isInverted = true });
                 Action move = () =>
                 {
-                    jst.UpdateStatus();
+                    App.Pump(50);
                     Simulator.moveMouse(jst);
                 };
 

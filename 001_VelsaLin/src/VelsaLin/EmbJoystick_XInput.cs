@@ -123,11 +123,12 @@ namespace VelsaLin
         }
 
         /// <summary>
-        /// Reads the state now; false when the controller is gone (the last state is kept).
+        /// False when the shared poll found the controller gone (the last state is kept); the
+        /// poll has already read the state, so it is not read again on each pass.
         /// </summary>
         public bool UpdateStatus()
         {
-            return _selectedController.Update();
+            return isConnected();
         }
 
         /// <summary>
