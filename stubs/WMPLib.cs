@@ -52,7 +52,8 @@ namespace WMPLib
                 {
                     currentMedia = null;
                     Raise(delegate { if (MediaError != null) MediaError(null); });
-                    SetState(WMPPlayState.wmppsStopped);
+                    // Never opened, so never playing: ready for another media, not stopped.
+                    SetState(WMPPlayState.wmppsReady);
                     return;
                 }
                 currentMedia = new Media(new Uri(url));

@@ -189,7 +189,8 @@ namespace VelsaLin
 
         private void editChannels_toolStripMenuItem_Click(object sender, EventArgs e)
         {
-            player.stop();
+            // With the radio Off there is no player to stop.
+            if (player != null) { player.stop(); }
 
             // The combo box keeps a non-channel entry at index 0, so channel indexes here are one
             // lower: index 0 gives -1, index 3 gives 2. The +1 below converts the dialog's index

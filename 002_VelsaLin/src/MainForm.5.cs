@@ -26,7 +26,8 @@ namespace VelsaLin
         private bool notSaved = false;
         private bool minimizeOnStart = false;
         public SoundPlayer simpleSound = null;
-        private Process myProc;
+        // Set before anything can start the scanner, which compares with it.
+        private Process myProc = Process.GetCurrentProcess();
         private Point mouseLocation;
         private bool pressed = false;
         private radioPlayer player = null;
@@ -80,6 +81,7 @@ namespace VelsaLin
             grabJoysticks_XInput();
             if (jst_XInput == null)
             {
+                jst_comboBox.Items.Clear();
                 model_label.Text = translations.getTextById(98, "Joysticks are not connected!");
                 stop_toolStripMenuItem.Enabled = false;
                 return;
@@ -129,13 +131,12 @@ namespace VelsaLin
             notifyIcon1.ShowBalloonTip(3000, "World of Joysticks Emulator", model_label.Text, ToolTipIcon.Warning);
         }
 
+        /// <summary>
+        /// The workers, the scanner too, keep running and skip their work until Start.
+        /// </summary>
         private void suspendProcessing()
         {
             isSuspended = true;
-            if (appScannerWorker.IsBusy)
-            {
-                appScannerWorker.CancelAsync();
-            }
         }
 
         private void switchToGameMode()
@@ -228,12 +229,19 @@ namespace VelsaLin
 
         public void loadConfig(string path)
         {
+            // A refused or failed load puts the rows back as they were.
+            List<object[]> rows = dataGridView1.Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray()).ToList();
             dataGridView1.Rows.Clear();
             if (loadXml(path))
             {
                 filePath = path;
                 fileName = Path.GetFileNameWithoutExtension(path);
                 path_label.Text = filePath;
+            }
+            else
+            {
+                dataGridView1.Rows.Clear();
+                rows.ForEach(r => dataGridView1.Rows.Add(r));
             }
             checkVScrollbarVisible();
             if (game_radioButton.Checked)
@@ -401,7 +409,7 @@ namespace VelsaLin
             while (!worker.CancellationPending)
             {
                 string app = foregroundApp();
-                if (app != null && app != lastApp)
+                if (!isSuspended && app != null && app != lastApp)
                 {
                     lastApp = app;
                     try

@@ -1247,6 +1247,7 @@ namespace VelsaLin
             // 
             // trial_timer
             // 
+            this.trial_timer.Enabled = true;
             this.trial_timer.Interval = 1800000;
             this.trial_timer.Tick += new System.EventHandler(this.trial_timer_Tick);
             // 

@@ -546,6 +546,10 @@ namespace VelsaLin
                     this.saveAppSettings();
 
                     this.releaseXInputDevices();
+
+                    // The tray icon goes while the display is still there; Mono's finalizer would
+                    // remove it after the display is gone, and fail.
+                    this.notifyIcon1.Dispose();
                 }
             }
         }

@@ -121,7 +121,7 @@ namespace VelsaLin
 			}
 			// The user's Action description takes priority over the raw output name. A description
 			// that is only the direction prefix ("Up: ") is empty.
-			if (description.Length > 0 && !output.StartsWith(description)){
+			if (description.Length > 0 && !(description.EndsWith(": ") && output.StartsWith(description))){
 				str = str + description;
 			}else{
 				str = str + output;

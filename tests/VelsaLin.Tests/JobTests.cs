@@ -21,7 +21,15 @@ namespace VelsaLin.Tests
             App.Run(opened =>
             {
                 form = opened;
-                job();
+                try
+                {
+                    job();
+                }
+                finally
+                {
+                    // The form the job left open, when it started the program again.
+                    App.Close(form);
+                }
             });
         }
 
@@ -82,6 +90,16 @@ namespace VelsaLin.Tests
                 // The autoconnect timer grabs it again once it is back.
                 App.Controllers(Rest);
                 Assert.True(App.WaitFor(() => App.Get<EmbJoystick_XInput[]>(form, "jst_XInput") != null, 5000));
+
+                // Refresh right after unplugging, before the settings timer notices, finds none.
+                App.Controllers();
+                App.Call(form, "refresh_pictureBox_Click", null, LeftClick);
+                Assert.Empty(App.Get<ComboBox>(form, "jst_comboBox").Items);
+                App.Pump(200);
+                Assert.Equal("Joysticks are not connected!", App.Get<Label>(form, "model_label").Text);
+                App.Controllers(Rest);
+                App.Call(form, "refresh_pictureBox_Click", null, LeftClick);
+                Assert.Equal("0. XInput Gamepad", App.Get<ComboBox>(form, "jst_comboBox").Text);
             });
         }
 
@@ -137,13 +155,18 @@ namespace VelsaLin.Tests
                 Assert.Equal(40, App.Get<NumericUpDown>(form, "sensitivity1AxisX").Value);
                 Assert.Equal(path, form.filePath);
 
+                // A refused or failed load keeps the rows and the path.
                 File.WriteAllText(App.Data + "Config/other.xml", File.ReadAllText(path).Replace("XInput Gamepad", "Other Pad"));
+                File.WriteAllText(App.Data + "Config/broken.xml", "not xml");
                 using (Dialogs dialogs = new Dialogs())
                 {
                     form.loadConfig(App.Data + "Config/other.xml");
                     Assert.Equal(new[] { "This configuration file was made for other devices!" }, dialogs.Texts);
+                    form.loadConfig(App.Data + "Config/broken.xml");
+                    Assert.Equal(2, dialogs.Texts.Count);
                 }
                 Assert.Equal(path, form.filePath);
+                Assert.Equal("Jump", grid.Rows.Cast<DataGridViewRow>().Single().Cells["Action"].Value);
             });
         }
 
@@ -202,11 +225,13 @@ namespace VelsaLin.Tests
             {
                 Row("Keyboard A", "Joystick0 Button A", "Jump");
                 Row("Keyboard B", "Joystick0 D-pad Up");
+                Row("Keyboard K", "Joystick0 Button X", "K");
                 App.Call(form, "help_button_Click", null, EventArgs.Empty);
                 HelpForm help = App.Get<HelpForm>(typeof(Simulator), "helpForm");
                 HelpTable table = App.Get<HelpTable>(help, "m_HelpTable");
                 Assert.Equal("Jump", table.ButtonA_Str);
                 Assert.Equal("Up: Keyboard B", table.DPad_Str);
+                Assert.Equal("K", table.ButtonX_Str);
                 Assert.Equal("Not Assigned", table.ButtonB_Str);
                 App.Call(help, "HelpForm_Click", help, EventArgs.Empty);
                 Assert.True(help.IsDisposed);
@@ -278,8 +303,17 @@ namespace VelsaLin.Tests
                     App.Get<CheckBox>(form, "autoConfig_checkBox").Checked = true;
                     Assert.True(App.WaitFor(() => form.filePath == App.Data + "Config/sleep.xml"));
                     Assert.Equal("sleep 1", form.autoConfig_label.Text);
+                    // It follows the program in front again after Stop and Start, and after a restart.
+                    Play();
+                    App.Call(form, "stop_StripMenuItem_Click", null, EventArgs.Empty);
+                    App.Call(form, "stop_StripMenuItem_Click", null, EventArgs.Empty);
                     File.WriteAllText(foreground, tail.Id.ToString());
                     Assert.True(App.WaitFor(() => form.filePath == App.Data + "Config/default.xml"));
+                    form.saveAppSettings();
+                    App.Close(form);
+                    File.WriteAllText(foreground, sleep.Id.ToString());
+                    form = App.Open();
+                    Assert.True(App.WaitFor(() => form.filePath == App.Data + "Config/sleep.xml"));
                 }
                 finally
                 {
@@ -308,6 +342,13 @@ namespace VelsaLin.Tests
                 Assert.Equal(1, App.Get<int>(form, "radioMute"));
                 form.controlRadioFromJoystick("Stop");
                 Assert.True(App.WaitFor(() => form.radioText_label.Text == ""));
+
+                // A channel that cannot be played says so, and the message stays.
+                ((radioChannel)channels.Items[1]).url = "not a url";
+                channels.SelectedIndex = 1;
+                Assert.True(App.WaitFor(() => form.radioText_label.Text == "This radio channel cannot be played!"));
+                App.Pump(200);
+                Assert.Equal("This radio channel cannot be played!", form.radioText_label.Text);
             });
         }
 
@@ -316,28 +357,41 @@ namespace VelsaLin.Tests
         {
             Run(() =>
             {
-                RadioSettings editor = new RadioSettings(0);
-                editor.Show();
-                ListBox list = App.Get<ListBox>(editor, "channels_listBox");
-                RichTextBox title = App.Get<RichTextBox>(editor, "title_richTextBox");
-                RichTextBox url = App.Get<RichTextBox>(editor, "url_richTextBox");
-                App.Call(editor, "new_button_Click", null, EventArgs.Empty);
-                title.Text = "Third";
-                url.Text = "http://radio.example/three";
-                App.Call(editor, "add_button_Click", null, EventArgs.Empty);
-                Assert.Equal(3, list.Items.Count);
-                title.Text = "Third Renamed";
-                App.Call(editor, "modify_button_Click", null, EventArgs.Empty);
-                list.SelectedIndex = 0;
-                using (new Dialogs(DialogResult.Yes))
+                // Opened from the menu with the radio Off; the editor is modal, so a timer drives it.
+                int added = 0;
+                using (Timer driver = new Timer { Interval = 50 })
                 {
-                    App.Call(editor, "remove_button_Click", null, EventArgs.Empty);
+                    driver.Tick += delegate
+                    {
+                        RadioSettings editor = Application.OpenForms.OfType<RadioSettings>().FirstOrDefault();
+                        if (editor == null) return;
+                        driver.Stop();
+                        ListBox list = App.Get<ListBox>(editor, "channels_listBox");
+                        RichTextBox title = App.Get<RichTextBox>(editor, "title_richTextBox");
+                        RichTextBox url = App.Get<RichTextBox>(editor, "url_richTextBox");
+                        App.Call(editor, "new_button_Click", null, EventArgs.Empty);
+                        title.Text = "Third";
+                        url.Text = "http://radio.example/three";
+                        App.Call(editor, "add_button_Click", null, EventArgs.Empty);
+                        added = list.Items.Count;
+                        title.Text = "Third Renamed";
+                        App.Call(editor, "modify_button_Click", null, EventArgs.Empty);
+                        list.SelectedIndex = 0;
+                        using (new Dialogs(DialogResult.Yes))
+                        {
+                            App.Call(editor, "remove_button_Click", null, EventArgs.Empty);
+                        }
+                        App.Call(editor, "done_button_Click", null, EventArgs.Empty);
+                    };
+                    driver.Start();
+                    App.Call(form, "editChannels_toolStripMenuItem_Click", null, EventArgs.Empty);
                 }
-                App.Call(editor, "done_button_Click", null, EventArgs.Empty);
-                Assert.True(editor.IsDone);
+                Assert.Equal(3, added);
                 string saved = File.ReadAllText(App.Data + "radioChannels.xml");
                 Assert.Contains("Third Renamed", saved);
                 Assert.DoesNotContain("Example Radio One", saved);
+                Assert.Equal(new[] { "Off", "Example Radio Two", "Third Renamed" },
+                    App.Get<ToolStripComboBox>(form, "radioChannels_ComboBox").Items.Cast<object>().Select(c => c is radioChannel ? ((radioChannel)c).menuTitle : c.ToString()));
             });
         }
 
@@ -425,13 +479,26 @@ namespace VelsaLin.Tests
         {
             Run(() =>
             {
+                // It runs even when the start fails (a file where the Config folder goes).
+                App.Close(form);
+                Directory.Delete(App.Data + "Config");
+                File.WriteAllText(App.Data + "Config", "");
+                using (Dialogs dialogs = new Dialogs())
+                {
+                    form = App.Open();
+                    Assert.Single(dialogs.Texts);
+                }
                 Assert.True(App.Get<Timer>(form, "trial_timer").Enabled);
+                bool trayIconGone = false;
+                App.Get<NotifyIcon>(form, "notifyIcon1").Disposed += delegate { trayIconGone = true; };
                 using (Dialogs dialogs = new Dialogs())
                 {
                     App.Call(form, "trial_timer_Tick", null, EventArgs.Empty);
                     Assert.StartsWith("Trial period expired.", dialogs.Texts.Single());
                 }
                 Assert.False(form.Visible);
+                // Exit takes the tray icon away itself, not Mono's finalizer after the display is gone.
+                Assert.True(trayIconGone);
             });
         }
     }
