@@ -883,6 +883,7 @@ namespace VelsaLin
                 else
                 {
                     isSuspended = false;
+                    if (autoConfig_checkBox.Checked && !appScannerWorker.IsBusy) { appScannerWorker.RunWorkerAsync(); }
                     return true;
                 }
             }

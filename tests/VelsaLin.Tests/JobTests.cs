@@ -314,6 +314,16 @@ namespace VelsaLin.Tests
                     File.WriteAllText(foreground, sleep.Id.ToString());
                     form = App.Open();
                     Assert.True(App.WaitFor(() => form.filePath == App.Data + "Config/sleep.xml"));
+                    // Ticked while stopped, it follows the program in front after Start.
+                    CheckBox automat = App.Get<CheckBox>(form, "autoConfig_checkBox");
+                    automat.Checked = false;
+                    Assert.True(App.WaitFor(() => !App.Get<System.ComponentModel.BackgroundWorker>(form, "appScannerWorker").IsBusy));
+                    Play();
+                    App.Call(form, "stop_StripMenuItem_Click", null, EventArgs.Empty);
+                    automat.Checked = true;
+                    App.Call(form, "stop_StripMenuItem_Click", null, EventArgs.Empty);
+                    File.WriteAllText(foreground, tail.Id.ToString());
+                    Assert.True(App.WaitFor(() => form.filePath == App.Data + "Config/default.xml"));
                 }
                 finally
                 {
