@@ -151,6 +151,7 @@ namespace VelsaLin
 
             drawFont.Dispose();
             drawBrush.Dispose();
+            drawBrushUnAssigned.Dispose();
             drawFormat.Dispose();
             mapGraphics.Dispose();
             mapEmpty.Dispose();
@@ -188,6 +189,7 @@ namespace VelsaLin
                 {
                     SolidBrush newBrush = new SolidBrush(Color.Firebrick);
                     imageGraphics.FillRectangle(newBrush, rect);
+                    newBrush.Dispose();
                 }
                 else
                 {
@@ -214,11 +216,13 @@ namespace VelsaLin
             {
                 Pen newPen = new Pen(Color.Orange, 4);
                 imageGraphics.DrawLine(newPen, x1, y1, x2, y2 );
+                newPen.Dispose();
             }
             else
             {
                 Pen newPen = new Pen(Color.LightSeaGreen, 4);
                 imageGraphics.DrawLine(newPen, x1, y1, x2, y2 );
+                newPen.Dispose();
             }           
         }
 

@@ -353,7 +353,7 @@ namespace VelsaLin
 
                 writer.WriteElement("Sound", Convert.ToInt32(sound_checkBox.Checked).ToString());
 
-                writer.WriteElement("ExtEnter", "0");
+                writer.WriteElement("ExtEnter", Convert.ToInt32(keyboardInput.extEnter).ToString());
                 
                 writer.WriteEndElement();
 

@@ -202,6 +202,7 @@ namespace VelsaLin
             {
                 this.initRadio(radioSettingsForm.SelectedChannelIndex + 1); 
             }
+            radioSettingsForm.Dispose();
         }
 
         private void radioChannels_ComboBox_SelectedIndexChanged(object sender, EventArgs e)

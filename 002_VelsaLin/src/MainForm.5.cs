@@ -218,6 +218,7 @@ namespace VelsaLin
                     Vibration_Form_XInput vibrationForm = new Vibration_Form_XInput(jst_XInput[jst_comboBox.SelectedIndex]);
                     vibrationForm.ShowDialog(this);
                     target = vibrationForm.Data;
+                    vibrationForm.Dispose();
                 }
                 if (target.Length == 0)
                 {
@@ -345,12 +346,16 @@ namespace VelsaLin
             }
             radioChannels_ComboBox.Items.Clear();
             radioChannels_ComboBox.Items.Add(translations.getTextById(216, "Off"));
-            foreach (DataRow row in channels.Tables[0].Rows)
+            // A file saved with every channel removed holds no table.
+            if (channels.Tables.Count > 0)
             {
-                radioChannel channel = new radioChannel();
-                channel.menuTitle = row["MenuTitle"].ToString();
-                channel.url = row["Url"].ToString();
-                radioChannels_ComboBox.Items.Add(channel);
+                foreach (DataRow row in channels.Tables[0].Rows)
+                {
+                    radioChannel channel = new radioChannel();
+                    channel.menuTitle = row["MenuTitle"].ToString();
+                    channel.url = row["Url"].ToString();
+                    radioChannels_ComboBox.Items.Add(channel);
+                }
             }
             radioChannels_ComboBox.ComboBox.DisplayMember = "menuTitle";
             radioChannels_ComboBox.SelectedIndex = index < radioChannels_ComboBox.Items.Count ? index : 0;

@@ -170,7 +170,8 @@ namespace VelsaLin
 
         /// <summary>
         /// Maps controller commands to radio actions. Index 0 counts as "no channel". With no
-        /// channel chosen, only Play, Next and Previous act, and they do so by selecting a channel.
+        /// channel chosen, only Play, Next and Previous act, and they do so by selecting a channel
+        /// when the list holds one.
         /// Unknown commands are ignored.
         /// </summary>
         public void controlRadioFromJoystick(string cmd)
@@ -212,7 +213,7 @@ namespace VelsaLin
                     volumeUpDown("down");
                 }
             }
-            else if (radioChannels_ComboBox.Items.Count > 0)
+            else if (radioChannels_ComboBox.Items.Count > 1)
             {
                 // Play and Next start from the first real channel at index 1. Previous wraps to
                 // the last item.

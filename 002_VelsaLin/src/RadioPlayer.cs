@@ -158,6 +158,10 @@ namespace VelsaLin
                         websiteStr = channelTitle + " - " + websiteStr;
                     }
                 }
+                else
+                {
+                    websiteStr = channelTitle;
+                }
                 radioStr = websiteStr;
                 string mediaPosStr = m_Player.controls.currentPositionString;
                 // Before playback starts the position string is empty, so "00:00" is shown

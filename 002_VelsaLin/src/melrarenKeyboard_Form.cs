@@ -301,7 +301,10 @@ namespace VelsaLin
             e.Graphics.DrawImage(bitmapBuffer, 0, 0, ClientSize.Width, ClientSize.Height);
 
             drawFont.Dispose();
+            drawFont_v.Dispose();
             textBrush.Dispose();
+            bgBrush.Dispose();
+            grayBrush.Dispose();
             drawFormat.Dispose();
             imageGraphics.Dispose();
             bitmapBuffer.Dispose();
@@ -324,6 +327,7 @@ namespace VelsaLin
                     {
                         SolidBrush sb = new SolidBrush(selectionColors[barIndex - 1]);
                         rect = drawRoundedLabel(imageGraphics, Color.White, labels[i], drawFont, sb, x, y, drawFormat, 6, 6);
+                        sb.Dispose();
                         selectionTexts[barIndex - 1] = labels[i];
                         selectionKeys[barIndex - 1] = keys[i];
                     }
@@ -412,6 +416,7 @@ namespace VelsaLin
             IntPtr hTempRgn = CreateRoundRectRgn(x, y, x + box.Width, y + box.Height, nWidthEllipse, nHeightEllipse);
             Region tempRegion = Region.FromHrgn(hTempRgn);
             imageGraphics.FillRegion(bgBrush, tempRegion);
+            tempRegion.Dispose();
             DeleteObject(hTempRgn);
             TextRenderer.DrawText(imageGraphics, drawString, drawFont, rectangle, textColor);
             return rectangle;
@@ -424,6 +429,7 @@ namespace VelsaLin
             IntPtr hTempRgn = CreateRoundRectRgn(rect.Left, rect.Top, rect.Right, rect.Bottom, nWidthEllipse, nHeightEllipse);
             Region tempRegion = Region.FromHrgn(hTempRgn);
             imageGraphics.FillRegion(bgBrush, tempRegion);
+            tempRegion.Dispose();
             DeleteObject(hTempRgn);
 
             Rectangle rectangle = new Rectangle(rect.Left, rect.Top - 3, rect.Width, rect.Height);

@@ -167,6 +167,20 @@ namespace VelsaLin.Tests
                 }
                 Assert.Equal(path, form.filePath);
                 Assert.Equal("Jump", grid.Rows.Cast<DataGridViewRow>().Single().Cells["Action"].Value);
+
+                // A file's extended Enter is kept when it is saved again.
+                string ext = App.Data + "Config/ext.xml";
+                File.WriteAllText(ext, File.ReadAllText(path).Replace("<ExtEnter>0<", "<ExtEnter>1<"));
+                try
+                {
+                    form.loadConfig(ext);
+                    App.Call(form, "saveAsXml", ext);
+                }
+                finally
+                {
+                    keyboardInput.extEnter = false;
+                }
+                Assert.Contains("<ExtEnter>1</ExtEnter>", File.ReadAllText(ext));
             });
         }
 
@@ -362,46 +376,93 @@ namespace VelsaLin.Tests
             });
         }
 
+        /// <summary>
+        /// Opens the channel editor from the menu, edits, then clicks Done. The editor is modal, so
+        /// a timer drives it; it is closed here if Done leaves it open, and false is returned.
+        /// </summary>
+        private bool EditChannels(Action<RadioSettings, ListBox, RichTextBox, RichTextBox> edit)
+        {
+            bool closedByDone = true;
+            RadioSettings seen = null;
+            int waited = 0;
+            using (Timer driver = new Timer { Interval = 50 })
+            {
+                driver.Tick += delegate
+                {
+                    RadioSettings editor = Application.OpenForms.OfType<RadioSettings>().FirstOrDefault();
+                    if (editor == null) return;
+                    if (editor == seen)
+                    {
+                        if (++waited == 10) { closedByDone = false; editor.Close(); }
+                        return;
+                    }
+                    seen = editor;
+                    edit(editor, App.Get<ListBox>(editor, "channels_listBox"), App.Get<RichTextBox>(editor, "title_richTextBox"), App.Get<RichTextBox>(editor, "url_richTextBox"));
+                    App.Call(editor, "done_button_Click", null, EventArgs.Empty);
+                };
+                driver.Start();
+                App.Call(form, "editChannels_toolStripMenuItem_Click", null, EventArgs.Empty);
+            }
+            return closedByDone;
+        }
+
         [Fact]
         public void ChannelEditorAddsModifiesRemovesAndSaves()
         {
             Run(() =>
             {
-                // Opened from the menu with the radio Off; the editor is modal, so a timer drives it.
+                // Opened from the menu with the radio Off.
                 int added = 0;
-                using (Timer driver = new Timer { Interval = 50 })
+                Assert.True(EditChannels((editor, list, title, url) =>
                 {
-                    driver.Tick += delegate
+                    App.Call(editor, "new_button_Click", null, EventArgs.Empty);
+                    title.Text = "Third";
+                    url.Text = "http://radio.example/three";
+                    App.Call(editor, "add_button_Click", null, EventArgs.Empty);
+                    added = list.Items.Count;
+                    title.Text = "Third Renamed";
+                    App.Call(editor, "modify_button_Click", null, EventArgs.Empty);
+                    list.SelectedIndex = 0;
+                    using (new Dialogs(DialogResult.Yes))
                     {
-                        RadioSettings editor = Application.OpenForms.OfType<RadioSettings>().FirstOrDefault();
-                        if (editor == null) return;
-                        driver.Stop();
-                        ListBox list = App.Get<ListBox>(editor, "channels_listBox");
-                        RichTextBox title = App.Get<RichTextBox>(editor, "title_richTextBox");
-                        RichTextBox url = App.Get<RichTextBox>(editor, "url_richTextBox");
-                        App.Call(editor, "new_button_Click", null, EventArgs.Empty);
-                        title.Text = "Third";
-                        url.Text = "http://radio.example/three";
-                        App.Call(editor, "add_button_Click", null, EventArgs.Empty);
-                        added = list.Items.Count;
-                        title.Text = "Third Renamed";
-                        App.Call(editor, "modify_button_Click", null, EventArgs.Empty);
-                        list.SelectedIndex = 0;
-                        using (new Dialogs(DialogResult.Yes))
-                        {
-                            App.Call(editor, "remove_button_Click", null, EventArgs.Empty);
-                        }
-                        App.Call(editor, "done_button_Click", null, EventArgs.Empty);
-                    };
-                    driver.Start();
-                    App.Call(form, "editChannels_toolStripMenuItem_Click", null, EventArgs.Empty);
-                }
+                        App.Call(editor, "remove_button_Click", null, EventArgs.Empty);
+                    }
+                }));
                 Assert.Equal(3, added);
                 string saved = File.ReadAllText(App.Data + "radioChannels.xml");
                 Assert.Contains("Third Renamed", saved);
                 Assert.DoesNotContain("Example Radio One", saved);
                 Assert.Equal(new[] { "Off", "Example Radio Two", "Third Renamed" },
                     App.Get<ToolStripComboBox>(form, "radioChannels_ComboBox").Items.Cast<object>().Select(c => c is radioChannel ? ((radioChannel)c).menuTitle : c.ToString()));
+
+                // With every channel removed the program starts without an error and the editor
+                // opens again; with the file gone it still adds, saves and closes.
+                Assert.True(EditChannels((editor, list, title, url) =>
+                {
+                    using (new Dialogs(DialogResult.Yes))
+                    {
+                        App.Call(editor, "remove_button_Click", null, EventArgs.Empty);
+                        App.Call(editor, "remove_button_Click", null, EventArgs.Empty);
+                    }
+                }));
+                App.Close(form);
+                using (Dialogs dialogs = new Dialogs())
+                {
+                    form = App.Open();
+                    Assert.Empty(dialogs.Texts);
+                }
+                foreach (string channel in new[] { "Fourth", "Fifth" })
+                {
+                    Assert.True(EditChannels((editor, list, title, url) =>
+                    {
+                        title.Text = channel;
+                        url.Text = "http://radio.example/" + channel;
+                        App.Call(editor, "add_button_Click", null, EventArgs.Empty);
+                    }));
+                    Assert.Equal(new[] { "Off", channel },
+                        App.Get<ToolStripComboBox>(form, "radioChannels_ComboBox").Items.Cast<object>().Select(c => c is radioChannel ? ((radioChannel)c).menuTitle : c.ToString()));
+                    File.Delete(App.Data + "radioChannels.xml");
+                }
             });
         }
 

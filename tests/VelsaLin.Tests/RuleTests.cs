@@ -61,6 +61,7 @@ namespace VelsaLin.Tests
             keyboardInput.SendKeyDown(a);
             a.Pressed = true;
             keyboardInput.SendKeyDown(b);
+            keyboardInput.SendKeyDown(b);
             keyboardInput.SendKeyDown(a);
             keyboardInput.SendKeyUp(a);
             keyboardInput.SendKeyDown(browserBack);

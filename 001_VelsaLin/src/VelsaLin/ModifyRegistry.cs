@@ -69,6 +69,10 @@ namespace VelsaLin
                     ShowErrorMessage(e, "Reading registry " + KeyName.ToUpper());
                     return null;
                 }
+                finally
+                {
+                    sk1.Close();
+                }
             }
         }
 
@@ -84,9 +88,11 @@ namespace VelsaLin
                 // I have to use CreateSubKey
                 // (create or open it if already exits),
                 // 'cause OpenSubKey open a subKey as read-only
-                RegistryKey sk1 = rk.CreateSubKey(subKey);
-                // Save the value
-                sk1.SetValue(KeyName.ToUpper(), Value);
+                using (RegistryKey sk1 = rk.CreateSubKey(subKey))
+                {
+                    // Save the value
+                    sk1.SetValue(KeyName.ToUpper(), Value);
+                }
 
                 return true;
             }
@@ -151,11 +157,13 @@ namespace VelsaLin
             try
             {
                 RegistryKey rk = baseRegistryKey;
-                RegistryKey sk1 = rk.OpenSubKey(subKey);
-                if (sk1 != null)
-                    return sk1.SubKeyCount;
-                else
-                    return 0;
+                using (RegistryKey sk1 = rk.OpenSubKey(subKey))
+                {
+                    if (sk1 != null)
+                        return sk1.SubKeyCount;
+                    else
+                        return 0;
+                }
             }
             catch (Exception e)
             {
@@ -170,11 +178,13 @@ namespace VelsaLin
             try
             {
                 RegistryKey rk = baseRegistryKey;
-                RegistryKey sk1 = rk.OpenSubKey(subKey);
-                if (sk1 != null)
-                    return sk1.ValueCount;
-                else
-                    return 0;
+                using (RegistryKey sk1 = rk.OpenSubKey(subKey))
+                {
+                    if (sk1 != null)
+                        return sk1.ValueCount;
+                    else
+                        return 0;
+                }
             }
             catch (Exception e)
             {
@@ -198,6 +208,7 @@ namespace VelsaLin
             {
                 if (rk.GetValue("MelraRen " + Edition) != null) rk.DeleteValue("MelraRen " + Edition);
             }
+            rk.Close();
         }
 
         /// <summary>
@@ -205,10 +216,11 @@ namespace VelsaLin
         /// </summary>
         public bool isRegisteredInStartup()
         {
-            RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
-
-            if (rk.GetValue("MelraRen " + Edition) != null) return true;
-            else return false;
+            using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true))
+            {
+                if (rk.GetValue("MelraRen " + Edition) != null) return true;
+                else return false;
+            }
         }
 
         private void ShowErrorMessage(Exception e, string Title)

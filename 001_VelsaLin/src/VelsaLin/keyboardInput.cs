@@ -18,7 +18,8 @@ namespace VelsaLin
         /// </summary>
         private static mappingItem prevItem = null;
         /// <summary>
-        /// Set once a held key has passed the 0.6 s delay. Any keyup with a valid target clears it.
+        /// Set once a held key has passed the 0.6 s delay. Any keyup with a valid target, or the
+        /// first keydown of another key, clears it.
         /// </summary>
         private static bool isRepeat = false;
         /// <summary>
@@ -69,6 +70,8 @@ namespace VelsaLin
             }
             else //workaround for wow bug
             {
+                // A new key starts with the delay, even when the previous key was repeating.
+                isRepeat = false;
                 if (prevItem != null)
                 { //key to key bug workaround: repeat mode off for the previous key
                     // Only a previous key that is still held loses repeat, so a released key is
@@ -179,22 +182,23 @@ namespace VelsaLin
         public static string encodeKey(KeyEventArgs e)
         {
             // The generic modifier codes don't say which side was pressed. GetAsyncKeyState of the
-            // left key decides: any nonzero result counts as left, otherwise right is assumed.
+            // left key decides: its high bit (the key is down now) counts as left, otherwise right
+            // is assumed.
             if (e.KeyCode == Keys.ShiftKey)
             {
-                bool left = Convert.ToBoolean(GetAsyncKeyState(Keys.LShiftKey));
+                bool left = (GetAsyncKeyState(Keys.LShiftKey) & 0x8000) != 0;
                 if (left) return "ShiftKey Left";
                 else return "ShiftKey Right";
             }
             if (e.KeyCode == Keys.ControlKey)
             {
-                bool left = Convert.ToBoolean(GetAsyncKeyState(Keys.LControlKey));
+                bool left = (GetAsyncKeyState(Keys.LControlKey) & 0x8000) != 0;
                 if (left) return "ControlKey Left";
                 else return "ControlKey Right";
             }
             if (e.KeyCode == Keys.Menu)
             {
-                bool left = Convert.ToBoolean(GetAsyncKeyState(Keys.LMenu));
+                bool left = (GetAsyncKeyState(Keys.LMenu) & 0x8000) != 0;
                 if (left) return "Menu Left";
                 else return "Menu Right";
             }

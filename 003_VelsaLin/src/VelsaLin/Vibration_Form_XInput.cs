@@ -27,9 +27,11 @@ namespace VelsaLin
             joystickDevice = dev;
 
             //Do Visuals
-            this.Region = Region.FromHrgn(UtilsUI.CreateRoundRectRgn(0, 0,
+            IntPtr hRgn = UtilsUI.CreateRoundRectRgn(0, 0,
                 this.Width, this.Height,
-                11, 11));
+                11, 11);
+            this.Region = Region.FromHrgn(hRgn);
+            UtilsUI.DeleteObject(hRgn);
 
             // Applying a preset here gives every combo a selection, which try_button_Click relies
             // on when it reads SelectedItem.

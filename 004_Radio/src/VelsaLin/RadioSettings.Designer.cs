@@ -56,7 +56,9 @@ namespace  VelsaLin
         {
             InitializeComponent();
             // Apply rounded corners
-            this.Region = Region.FromHrgn(UtilsUI.CreateRoundRectRgn(0, 0, this.Width, this.Height, 11, 11));
+            IntPtr hRgn = UtilsUI.CreateRoundRectRgn(0, 0, this.Width, this.Height, 11, 11);
+            this.Region = Region.FromHrgn(hRgn);
+            UtilsUI.DeleteObject(hRgn);
 
             translateAll();
             initRadioChannels(index);
@@ -83,7 +85,6 @@ namespace  VelsaLin
             try
             {
                 string path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MelraRenPremium\radioChannels.xml";
-                if (!System.IO.File.Exists(path)) { return; }
                 ds_radioChannels.WriteXml(path);
                 isDone = true;
             }
@@ -106,9 +107,15 @@ namespace  VelsaLin
         private void initRadioChannels(int index)
         {            
             string path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MelraRenPremium\radioChannels.xml";
-            if (!System.IO.File.Exists(path)) { return; }
-            ds_radioChannels = new System.Data.DataSet();
-            ds_radioChannels.ReadXml(path);
+            ds_radioChannels = new System.Data.DataSet("RadioChannels");
+            if (System.IO.File.Exists(path)) { ds_radioChannels.ReadXml(path); }
+            // A missing file, or one saved with every channel removed, holds no table.
+            if (ds_radioChannels.Tables.Count == 0)
+            {
+                System.Data.DataTable table = ds_radioChannels.Tables.Add("Channel");
+                table.Columns.Add("MenuTitle");
+                table.Columns.Add("Url");
+            }
           
             for (int row = 0; row < ds_radioChannels.Tables[0].Rows.Count; row++)
             {
@@ -119,7 +126,7 @@ namespace  VelsaLin
                 channels_listBox.Items.Add(ch);
             }
             
-            selectedChannelIndex = index;
+            selectedChannelIndex = index < channels_listBox.Items.Count ? index : -1;
             channels_listBox.SelectedIndex = selectedChannelIndex;
             channels_listBox.DisplayMember = "menuTitle";
         }        
@@ -173,7 +180,8 @@ namespace  VelsaLin
                 {
                     channels_listBox.Items.RemoveAt(index);
                     ds_radioChannels.Tables[0].Rows.RemoveAt(index);
-                    channels_listBox.SelectedIndex = 0;
+                    if (channels_listBox.Items.Count > 0) { channels_listBox.SelectedIndex = 0; }
+                    else { new_button_Click(null, null); }
                 }
             }
             catch (Exception ex) { UtilsUI.error_log(ex); }
