@@ -333,9 +333,7 @@ namespace VelsaLin
             DataSet channels = new DataSet("RadioChannels");
             if (!File.Exists(path))
             {
-                DataTable table = channels.Tables.Add("Channel");
-                table.Columns.Add("MenuTitle");
-                table.Columns.Add("Url");
+                DataTable table = RadioSettings.channelsTable(channels);
                 table.Rows.Add("Example Radio One", "http://radio.example/one");
                 table.Rows.Add("Example Radio Two", "http://radio.example/two");
                 channels.WriteXml(path);
@@ -346,16 +344,12 @@ namespace VelsaLin
             }
             radioChannels_ComboBox.Items.Clear();
             radioChannels_ComboBox.Items.Add(translations.getTextById(216, "Off"));
-            // A file saved with every channel removed holds no table.
-            if (channels.Tables.Count > 0)
+            foreach (DataRow row in RadioSettings.channelsTable(channels).Rows)
             {
-                foreach (DataRow row in channels.Tables[0].Rows)
-                {
-                    radioChannel channel = new radioChannel();
-                    channel.menuTitle = row["MenuTitle"].ToString();
-                    channel.url = row["Url"].ToString();
-                    radioChannels_ComboBox.Items.Add(channel);
-                }
+                radioChannel channel = new radioChannel();
+                channel.menuTitle = row["MenuTitle"].ToString();
+                channel.url = row["Url"].ToString();
+                radioChannels_ComboBox.Items.Add(channel);
             }
             radioChannels_ComboBox.ComboBox.DisplayMember = "menuTitle";
             radioChannels_ComboBox.SelectedIndex = index < radioChannels_ComboBox.Items.Count ? index : 0;

@@ -104,18 +104,25 @@ namespace  VelsaLin
 
         #endregion Button handlers
 
+        /// <summary>
+        /// The channel table of radioChannels.xml. A new list, or a file saved with every channel
+        /// removed, has none yet, so an empty one is added.
+        /// </summary>
+        internal static System.Data.DataTable channelsTable(System.Data.DataSet channels)
+        {
+            if (channels.Tables.Count > 0) { return channels.Tables[0]; }
+            System.Data.DataTable table = channels.Tables.Add("Channel");
+            table.Columns.Add("MenuTitle");
+            table.Columns.Add("Url");
+            return table;
+        }
+
         private void initRadioChannels(int index)
         {            
             string path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\MelraRenPremium\radioChannels.xml";
             ds_radioChannels = new System.Data.DataSet("RadioChannels");
             if (System.IO.File.Exists(path)) { ds_radioChannels.ReadXml(path); }
-            // A missing file, or one saved with every channel removed, holds no table.
-            if (ds_radioChannels.Tables.Count == 0)
-            {
-                System.Data.DataTable table = ds_radioChannels.Tables.Add("Channel");
-                table.Columns.Add("MenuTitle");
-                table.Columns.Add("Url");
-            }
+            channelsTable(ds_radioChannels);
           
             for (int row = 0; row < ds_radioChannels.Tables[0].Rows.Count; row++)
             {
