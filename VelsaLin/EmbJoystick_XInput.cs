@@ -7,11 +7,11 @@ using XInputEngine;
 namespace VelsaLin
 {
     /// <summary>
-    /// One stick axis that moves the mouse: value is the EmbJoystick_XInput property read.
+    /// One stick axis that moves the mouse: property is the EmbJoystick_XInput property read.
     /// </summary>
     public class AxisInfo
     {
-        public PropertyInfo value;
+        public PropertyInfo property;
         public bool isInverted;
     }
 

@@ -87,7 +87,7 @@ namespace VelsaLin
             }
         }
 
-        private void keyboardPollingRate_numericUpDown_ValueChanged(object sender, EventArgs e) {
+        private void buttonsPollingRate_numericUpDown_ValueChanged(object sender, EventArgs e) {
             buttonsWorkerInterval = (int)buttonsPollingRate_numericUpDown.Value;
             // One update timer serves both workers, so it runs at the faster of the two rates;
             // with 11 ms for buttons and 20 ms for axes it ticks every 11 ms.
@@ -100,39 +100,39 @@ namespace VelsaLin
             notSaved = true;
         }
 
-        private void numericUpDown5_ValueChanged(object sender, EventArgs e) {
+        private void sensitivity1AxisX_ValueChanged(object sender, EventArgs e) {
             notSaved = true;
-            Simulator.numericUpDown5Value = Convert.ToInt32(sensitivity1AxisX.Value);
-            // The divisors depend on all four sensitivity values, so each change recomputes them.
-            Simulator.calcDivXY();
+            Simulator.sensitivity1AxisXValue = Convert.ToInt32(sensitivity1AxisX.Value);
+            // The active sensitivity depends on all four sensitivity values, so each change recomputes it.
+            Simulator.calcSensitivityXY();
         }
 
-        private void numericUpDown4_ValueChanged(object sender, EventArgs e) {
+        private void sensitivity1AxisY_ValueChanged(object sender, EventArgs e) {
             notSaved = true;
-            Simulator.numericUpDown4Value = Convert.ToInt32(sensitivity1AxisY.Value);
-            Simulator.calcDivXY();
+            Simulator.sensitivity1AxisYValue = Convert.ToInt32(sensitivity1AxisY.Value);
+            Simulator.calcSensitivityXY();
         }
 
-        private void numericUpDown8_ValueChanged(object sender, EventArgs e) {
+        private void sensitivity2AxisX_ValueChanged(object sender, EventArgs e) {
             notSaved = true;
-            Simulator.numericUpDown8Value = Convert.ToInt32(sensitivity2AxisX.Value);
-            Simulator.calcDivXY();
+            Simulator.sensitivity2AxisXValue = Convert.ToInt32(sensitivity2AxisX.Value);
+            Simulator.calcSensitivityXY();
         }
 
-        private void numericUpDown7_ValueChanged(object sender, EventArgs e) {
+        private void sensitivity2AxisY_ValueChanged(object sender, EventArgs e) {
             notSaved = true;
-            Simulator.numericUpDown7Value = Convert.ToInt32(sensitivity2AxisY.Value);
-            Simulator.calcDivXY();
+            Simulator.sensitivity2AxisYValue = Convert.ToInt32(sensitivity2AxisY.Value);
+            Simulator.calcSensitivityXY();
         }
 
-        private void numericUpDown2_ValueChanged(object sender, EventArgs e) {
+        private void axisThresholdFrom_ValueChanged(object sender, EventArgs e) {
             notSaved = true;
             // The deadzone limits only need storing; nothing is recomputed from them.
-            Simulator.numericUpDown2Value = Convert.ToInt32(axisThresholdFrom.Value);
+            Simulator.axisThresholdFromValue = Convert.ToInt32(axisThresholdFrom.Value);
         }
-        private void numericUpDown3_ValueChanged(object sender, EventArgs e) {
+        private void axisThresholdTo_ValueChanged(object sender, EventArgs e) {
             notSaved = true;
-            Simulator.numericUpDown3Value = Convert.ToInt32(axisThresholdTo.Value);
+            Simulator.axisThresholdToValue = Convert.ToInt32(axisThresholdTo.Value);
         }
 
         private bool loadXml(string path) {
@@ -463,11 +463,11 @@ namespace VelsaLin
                 
                 path = XMLmanager.GetElementByName(o, "Autoconnect");
                 if (path == "Yes") {
-                    setV(false, autoconnect_ToolStripMenuItem);
+                    setCheckedToOpposite(false, autoconnect_ToolStripMenuItem);
                 } else {
-                    setV(true, autoconnect_ToolStripMenuItem);
+                    setCheckedToOpposite(true, autoconnect_ToolStripMenuItem);
                 }
-                // The autoconnect timer follows the menu item's checked state after setV has set
+                // The autoconnect timer follows the menu item's checked state after setCheckedToOpposite has set
                 // it.
                 autoConnect_timer.Enabled = autoconnect_ToolStripMenuItem.Checked;
                 

@@ -363,7 +363,7 @@ namespace VelsaLin
             0,
             0,
             0});
-            this.buttonsPollingRate_numericUpDown.ValueChanged += new System.EventHandler(this.keyboardPollingRate_numericUpDown_ValueChanged);
+            this.buttonsPollingRate_numericUpDown.ValueChanged += new System.EventHandler(this.buttonsPollingRate_numericUpDown_ValueChanged);
             // 
             // label10
             // 
@@ -429,7 +429,7 @@ namespace VelsaLin
             0,
             0,
             0});
-            this.axisThresholdFrom.ValueChanged += new System.EventHandler(this.numericUpDown2_ValueChanged);
+            this.axisThresholdFrom.ValueChanged += new System.EventHandler(this.axisThresholdFrom_ValueChanged);
             // 
             // label14
             // 
@@ -460,7 +460,7 @@ namespace VelsaLin
             0,
             0,
             0});
-            this.axisThresholdTo.ValueChanged += new System.EventHandler(this.numericUpDown3_ValueChanged);
+            this.axisThresholdTo.ValueChanged += new System.EventHandler(this.axisThresholdTo_ValueChanged);
             // 
             // groupBox6
             // 
@@ -500,7 +500,7 @@ namespace VelsaLin
             0,
             0,
             0});
-            this.sensitivity1AxisX.ValueChanged += new System.EventHandler(this.numericUpDown5_ValueChanged);
+            this.sensitivity1AxisX.ValueChanged += new System.EventHandler(this.sensitivity1AxisX_ValueChanged);
             // 
             // label15
             // 
@@ -526,7 +526,7 @@ namespace VelsaLin
             0,
             0,
             0});
-            this.sensitivity1AxisY.ValueChanged += new System.EventHandler(this.numericUpDown4_ValueChanged);
+            this.sensitivity1AxisY.ValueChanged += new System.EventHandler(this.sensitivity1AxisY_ValueChanged);
             // 
             // groupBox8
             // 
@@ -566,7 +566,7 @@ namespace VelsaLin
             0,
             0,
             0});
-            this.sensitivity2AxisX.ValueChanged += new System.EventHandler(this.numericUpDown8_ValueChanged);
+            this.sensitivity2AxisX.ValueChanged += new System.EventHandler(this.sensitivity2AxisX_ValueChanged);
             // 
             // label5
             // 
@@ -592,7 +592,7 @@ namespace VelsaLin
             0,
             0,
             0});
-            this.sensitivity2AxisY.ValueChanged += new System.EventHandler(this.numericUpDown7_ValueChanged);
+            this.sensitivity2AxisY.ValueChanged += new System.EventHandler(this.sensitivity2AxisY_ValueChanged);
             // 
             // groupBox4
             // 
@@ -1015,7 +1015,7 @@ namespace VelsaLin
             this.show_toolStripMenuItem.ForeColor = System.Drawing.Color.White;
             this.show_toolStripMenuItem.Name = "show_toolStripMenuItem";
             this.show_toolStripMenuItem.Text = "Show";
-            this.show_toolStripMenuItem.Click += new System.EventHandler(this.show_MenuItem_Click);
+            this.show_toolStripMenuItem.Click += new System.EventHandler(this.show_toolStripMenuItem_Click);
             // 
             // stop_toolStripMenuItem
             // 
@@ -1254,12 +1254,12 @@ namespace VelsaLin
             // keyboardWorker
             // 
             this.keyboardWorker.WorkerSupportsCancellation = true;
-            this.keyboardWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.keyboard_Worker_DoWork);
+            this.keyboardWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.keyboardWorker_DoWork);
             // 
             // mouseWorker
             // 
             this.mouseWorker.WorkerSupportsCancellation = true;
-            this.mouseWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.mouse_Worker_DoWork);
+            this.mouseWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.mouseWorker_DoWork);
             // 
             // appScannerWorker
             // 
@@ -1314,8 +1314,8 @@ namespace VelsaLin
             this.Name = "MainForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "World of Joysticks Emulator";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
+            this.Load += new System.EventHandler(this.MainForm_Load);
             this.Shown += new System.EventHandler(this.MainForm_Shown);
             this.mode_groupBox.ResumeLayout(false);
             this.mode_groupBox.PerformLayout();

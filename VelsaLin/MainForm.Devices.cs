@@ -281,7 +281,7 @@ namespace VelsaLin
         /// <summary>
         /// Sets the item to the opposite of the value passed.
         /// </summary>
-        private void setV(bool value, ToolStripMenuItem item)
+        private void setCheckedToOpposite(bool value, ToolStripMenuItem item)
         {
             item.Checked = !value;
             item.DisplayStyle = item.Checked ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
@@ -292,7 +292,7 @@ namespace VelsaLin
             translateAll();
         }
 
-        private void showHelp()
+        private void openWebSite()
         {
             try
             {
@@ -391,7 +391,7 @@ namespace VelsaLin
             notifyIcon1.Text = radioSelectedChannel == 0 ? "MelraRen Emulator" : "MelraRen Emulator " + translations.getTextById(235, "(Click: Play/Stop, DblClick: Next Channel)");
         }
 
-        public void onError()
+        public void onRadio_Error()
         {
             onRadio_Stopped();
             radioText_label.Text = translations.getTextById(304, "This radio channel cannot be played!");

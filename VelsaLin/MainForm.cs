@@ -72,7 +72,7 @@ namespace VelsaLin
             // The checkbox mirrors the current startup registration rather than a saved setting.
             startWithWindows_ToolStripMenuItem.Checked = myRegistry.isRegisteredInStartup();
 
-            setV(!startWithWindows_ToolStripMenuItem.Checked, startWithWindows_ToolStripMenuItem);
+            setCheckedToOpposite(!startWithWindows_ToolStripMenuItem.Checked, startWithWindows_ToolStripMenuItem);
 
             // The context menu gets the custom renderer so it matches the background images set
             // above.
@@ -232,7 +232,7 @@ namespace VelsaLin
         /// Runs on a background thread until cancelled. While suspended, the loop keeps sleeping
         /// instead of ending, so resuming takes effect within one interval.
         /// </summary>
-        private void keyboard_Worker_DoWork(object sender, DoWorkEventArgs e)
+        private void keyboardWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker worker = sender as BackgroundWorker;
 
@@ -263,7 +263,7 @@ namespace VelsaLin
         /// Same loop shape as the keyboard worker, but with its own interval, so pointer movement
         /// is not paced by button polling.
         /// </summary>
-        private void mouse_Worker_DoWork(object sender, DoWorkEventArgs e)
+        private void mouseWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             BackgroundWorker worker = sender as BackgroundWorker;
 
@@ -291,11 +291,11 @@ namespace VelsaLin
         }
 
         /// <summary>
-        /// Startup order matters. Simulator settings are copied before calcDivXY derives from them,
+        /// Startup order matters. Simulator settings are copied before calcSensitivityXY derives from them,
         /// and devices connect before the app scanner starts, because the scanner is only started
         /// when jst_XInput is set.
         /// </summary>
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             // In the designer only double buffering is set, so no devices, files or registry are
             // touched.
@@ -334,15 +334,15 @@ namespace VelsaLin
 
                     // The simulator reads copies of these control values, so changing a control
                     // later needs a matching assignment to take effect.
-                    Simulator.numericUpDown2Value = Convert.ToInt32(this.axisThresholdFrom.Value);
-                    Simulator.numericUpDown3Value = Convert.ToInt32(this.axisThresholdTo.Value);
-                    Simulator.numericUpDown4Value = Convert.ToInt32(this.sensitivity1AxisY.Value);
-                    Simulator.numericUpDown5Value = Convert.ToInt32(this.sensitivity1AxisX.Value);
-                    Simulator.numericUpDown7Value = Convert.ToInt32(this.sensitivity2AxisY.Value);
-                    Simulator.numericUpDown8Value = Convert.ToInt32(this.sensitivity2AxisX.Value);
+                    Simulator.axisThresholdFromValue = Convert.ToInt32(this.axisThresholdFrom.Value);
+                    Simulator.axisThresholdToValue = Convert.ToInt32(this.axisThresholdTo.Value);
+                    Simulator.sensitivity1AxisYValue = Convert.ToInt32(this.sensitivity1AxisY.Value);
+                    Simulator.sensitivity1AxisXValue = Convert.ToInt32(this.sensitivity1AxisX.Value);
+                    Simulator.sensitivity2AxisYValue = Convert.ToInt32(this.sensitivity2AxisY.Value);
+                    Simulator.sensitivity2AxisXValue = Convert.ToInt32(this.sensitivity2AxisX.Value);
 
                     // Must follow the assignments above, since it derives its values from them.
-                    Simulator.calcDivXY();
+                    Simulator.calcSensitivityXY();
 
                     connectAll();
 
@@ -509,7 +509,7 @@ namespace VelsaLin
         /// Any close other than Application.Exit or a Windows shutdown only hides the form to the
         /// tray. On a real exit, saveOnExit decides whether to cancel.
         /// </summary>
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (this.notSaved)
             {
@@ -555,7 +555,7 @@ namespace VelsaLin
             }
         }
 
-        private void show_MenuItem_Click(object sender, EventArgs e)
+        private void show_toolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Show();
             this.WindowState = FormWindowState.Normal;
@@ -609,7 +609,7 @@ namespace VelsaLin
 
         private void webSite_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            this.showHelp();
+            this.openWebSite();
         }
 
         private void about_ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -638,7 +638,7 @@ namespace VelsaLin
 
         private void startWithWindows_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            setV(startWithWindows_ToolStripMenuItem.Checked, startWithWindows_ToolStripMenuItem);
+            setCheckedToOpposite(startWithWindows_ToolStripMenuItem.Checked, startWithWindows_ToolStripMenuItem);
             
             myRegistry.registerInStartup(startWithWindows_ToolStripMenuItem.Checked);
         }
@@ -774,7 +774,7 @@ namespace VelsaLin
 
         private void autoconnect_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            setV(autoconnect_ToolStripMenuItem.Checked, autoconnect_ToolStripMenuItem);
+            setCheckedToOpposite(autoconnect_ToolStripMenuItem.Checked, autoconnect_ToolStripMenuItem);
 
             this.autoConnect_timer.Enabled = autoconnect_ToolStripMenuItem.Checked;            
         }

@@ -218,7 +218,7 @@ namespace VelsaLin
         //COM event
         private void Player_MediaError(Object sender)
         {
-            mainForm.onError();
+            mainForm.onRadio_Error();
         }
 
         /// <summary>

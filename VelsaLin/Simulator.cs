@@ -19,20 +19,20 @@ namespace VelsaLin
 		/// <summary>
 		/// Axis sensitivity
 		/// </summary>
-		private static volatile float divX = 1;
-		private static volatile float divY = 1;
-		public  static volatile int numericUpDown2Value;
-		public  static volatile int numericUpDown3Value;
-		public  static volatile int numericUpDown4Value;
-		public  static volatile int numericUpDown5Value;
-		public  static volatile int numericUpDown8Value;
-		public  static volatile int numericUpDown7Value;
+		private static volatile float sensitivityX = 1;
+		private static volatile float sensitivityY = 1;
+		public  static volatile int axisThresholdFromValue;
+		public  static volatile int axisThresholdToValue;
+		public  static volatile int sensitivity1AxisYValue;
+		public  static volatile int sensitivity1AxisXValue;
+		public  static volatile int sensitivity2AxisXValue;
+		public  static volatile int sensitivity2AxisYValue;
 
 		/// <summary>
 		/// Mouse axis step
 		/// </summary>
-		private static volatile int      stepX = 0;
-		private static volatile int      stepY = 0;
+		private static volatile int      keyStepX = 0;
+		private static volatile int      keyStepY = 0;
 
 		// Help stuff
 		private static HelpForm  helpForm  = null;
@@ -82,18 +82,17 @@ namespace VelsaLin
 			if (currentPos == -1) {
 				return -1;
 			}
-			int currentPos2=str.IndexOf(" ",currentPos);
-			if (currentPos2 == -1) {
+			int spaceIndex=str.IndexOf(" ",currentPos);
+			if (spaceIndex == -1) {
 				return -1;
 			}
 			// 8 is the length of "Joystick".
 			currentPos=currentPos+8;
-			string tmpStr=str.Substring(currentPos,currentPos2-currentPos);
-			if (tmpStr.Length == 0) {
+			string digits=str.Substring(currentPos,spaceIndex-currentPos);
+			if (digits.Length == 0) {
 				return -1;
 			}
-            int jstIndex=Convert.ToInt32(tmpStr);
-			return jstIndex;
+            return Convert.ToInt32(digits);
 		}
 
 		/// <summary>
@@ -288,26 +287,26 @@ namespace VelsaLin
 						if (controlStr.IndexOf("[") == -1) {
 							// The property name is the control name with spaces removed, e.g.
 							// "Stick Left X" becomes StickLeftX. If no such property exists,
-							// tmpPtr is null and moveMouse skips that entry.
-							PropertyInfo tmpPtr=jst[jstIndex].GetType().GetProperty(controlStr.Replace(" ",""));
-							string tmpStr=grid.Rows[i].Cells["Keyboard_Mouse"].Value.ToString().Replace("Mouse Axis ","");
-							AxisInfo tmpAxis = new AxisInfo();
-							if (tmpStr=="X") {
-								tmpAxis.value      = tmpPtr;
-								tmpAxis.isInverted = false;
-								jst[jstIndex].AxisInfoList_X.Add(tmpAxis);
-							}else if (tmpStr=="Y") {
-								tmpAxis.value      = tmpPtr;
-								tmpAxis.isInverted = false;
-								jst[jstIndex].AxisInfoList_Y.Add(tmpAxis);
-							}else if (tmpStr=="X Inverted") {
-								tmpAxis.value      = tmpPtr;
-								tmpAxis.isInverted = true;
-								jst[jstIndex].AxisInfoList_X.Add(tmpAxis);
-							}else if (tmpStr=="Y Inverted") {
-								tmpAxis.value      = tmpPtr;
-								tmpAxis.isInverted = true;
-								jst[jstIndex].AxisInfoList_Y.Add(tmpAxis);
+							// axisProperty is null and moveMouse skips that entry.
+							PropertyInfo axisProperty=jst[jstIndex].GetType().GetProperty(controlStr.Replace(" ",""));
+							string mouseAxis=grid.Rows[i].Cells["Keyboard_Mouse"].Value.ToString().Replace("Mouse Axis ","");
+							AxisInfo axisInfo = new AxisInfo();
+							if (mouseAxis=="X") {
+								axisInfo.property   = axisProperty;
+								axisInfo.isInverted = false;
+								jst[jstIndex].AxisInfoList_X.Add(axisInfo);
+							}else if (mouseAxis=="Y") {
+								axisInfo.property   = axisProperty;
+								axisInfo.isInverted = false;
+								jst[jstIndex].AxisInfoList_Y.Add(axisInfo);
+							}else if (mouseAxis=="X Inverted") {
+								axisInfo.property   = axisProperty;
+								axisInfo.isInverted = true;
+								jst[jstIndex].AxisInfoList_X.Add(axisInfo);
+							}else if (mouseAxis=="Y Inverted") {
+								axisInfo.property   = axisProperty;
+								axisInfo.isInverted = true;
+								jst[jstIndex].AxisInfoList_Y.Add(axisInfo);
 							}
 							addHelp(jstIndex, controlStr, grid.Rows[i].Cells["Keyboard_Mouse"].Value.ToString(), grid.Rows[i].Cells["Action"].Value.ToString());
 						}else{
@@ -485,14 +484,14 @@ namespace VelsaLin
                                 mapItems[i].DestType == mappingItem.Types.Vibration        ||
                                 mapItems[i].DestType == mappingItem.Types.Radio 
                                  ) {
-                                PropertyInfo jstPtr = jst[jstIndex].GetType().GetProperty(mapItems[i].Source.ToString());
-                                if (jstPtr != null) {
-                                    int axisValue = (int)jstPtr.GetValue(jst[jstIndex], null);
-                                    // numericUpDown2Value and numericUpDown3Value are the low and
+                                PropertyInfo axisProperty = jst[jstIndex].GetType().GetProperty(mapItems[i].Source.ToString());
+                                if (axisProperty != null) {
+                                    int axisValue = (int)axisProperty.GetValue(jst[jstIndex], null);
+                                    // axisThresholdFromValue and axisThresholdToValue are the low and
                                     // high dead-zone bounds; a Minus item presses below the low
                                     // bound and a Plus item above the high bound.
-                                    if ((axisValue < numericUpDown2Value && mapItems[i].Direction == mappingItem.Directions.Minus) ||
-                                        (axisValue > numericUpDown3Value && mapItems[i].Direction == mappingItem.Directions.Plus)) {
+                                    if ((axisValue < axisThresholdFromValue && mapItems[i].Direction == mappingItem.Directions.Minus) ||
+                                        (axisValue > axisThresholdToValue && mapItems[i].Direction == mappingItem.Directions.Plus)) {
                                         // AxisToButton ********** Map Button Pressed *******************
                                         onJoystickCtrlPressed(mapItems[i], jst[jstIndex]);
                                     } else {
@@ -525,11 +524,11 @@ namespace VelsaLin
                                 mapItems[i].DestType == mappingItem.Types.Vibration     ||
                                 mapItems[i].DestType == mappingItem.Types.Radio
                                  ) {
-                                PropertyInfo jstPtr = jst[jstIndex].GetType().GetProperty(mapItems[i].Source.ToString());
-                                if (jstPtr != null) {
-                                    int trigValue = Convert.ToInt32((int)jstPtr.GetValue(jst[jstIndex], null));
+                                PropertyInfo triggerProperty = jst[jstIndex].GetType().GetProperty(mapItems[i].Source.ToString());
+                                if (triggerProperty != null) {
+                                    int trigValue = (int)triggerProperty.GetValue(jst[jstIndex], null);
                                     // Triggers use only the high bound as their press threshold.
-                                    if (trigValue > numericUpDown3Value) {
+                                    if (trigValue > axisThresholdToValue) {
                                         // TriggerToButton ********** Map Button Pressed *******************
                                         onJoystickCtrlPressed(mapItems[i], jst[jstIndex]);
                                     } else {
@@ -646,13 +645,13 @@ namespace VelsaLin
 			try {
 				if (!sensitivity2){
 					sensitivity2 = true;
-					calcDivXY();
+					calcSensitivityXY();
 					if (frm.sound_checkBox.Checked && frm.simpleSound != null) {
 						frm.simpleSound.PlayLooping(); 
 					}
 				}else{
 					sensitivity2 = false;
-					calcDivXY();
+					calcSensitivityXY();
 					if (frm.sound_checkBox.Checked && frm.simpleSound != null) {
 						frm.simpleSound.Stop();
 					}
@@ -695,7 +694,7 @@ namespace VelsaLin
 		/// <summary>
 		/// Handle the MelraRen Keyboard form closing
 		/// </summary>
-        private static void onKpdClosing(Object sender, EventArgs e)
+        private static void onKbdClosing(Object sender, EventArgs e)
         {
             // The shared timer is stopped and remoteClosing is set before Close, so the form can
             // tell this close was requested from here.
@@ -716,7 +715,7 @@ namespace VelsaLin
 			if (keyboardForm == null || melrarenKeyboard_Form.isRunning==false) {
 				if (frm.autoConfig_checkBox.Checked){
                     keyboardForm = new melrarenKeyboard_Form();
-                    keyboardForm.kbdClosing += new EventHandler(onKpdClosing);
+                    keyboardForm.kbdClosing += new EventHandler(onKbdClosing);
                     keyboardForm.Show();
 				}
 			}else{
@@ -987,13 +986,13 @@ namespace VelsaLin
 		private static void moveMouseFromKey(mappingItem.Types key)
 		{
 			if (key == mappingItem.Types.MouseMoveDown) {
-				mouseInput.SimulateMouseMove(0, +stepY);
+				mouseInput.SimulateMouseMove(0, +keyStepY);
 			}else if (key == mappingItem.Types.MouseMoveUp) {
-				mouseInput.SimulateMouseMove(0, -stepY);
+				mouseInput.SimulateMouseMove(0, -keyStepY);
 			}else if (key == mappingItem.Types.MouseMoveLeft) {
-				mouseInput.SimulateMouseMove(-stepX, 0);
+				mouseInput.SimulateMouseMove(-keyStepX, 0);
 			}else if (key == mappingItem.Types.MouseMoveRight) {
-				mouseInput.SimulateMouseMove(+stepX, 0);
+				mouseInput.SimulateMouseMove(+keyStepX, 0);
 			}
 		}
 
@@ -1008,8 +1007,6 @@ namespace VelsaLin
 		{
 			try {
 				double unit = 0.000000001;
-				// These locals hide the static stepX/stepY used by moveMouseFromKey, so
-				// joystick-axis motion never changes the key-driven step sizes.
 				int stepX = 0;
 				int stepY = 0;
 				using (IEnumerator<AxisInfo> enumX = embJst.AxisInfoList_X.GetEnumerator())
@@ -1024,63 +1021,63 @@ namespace VelsaLin
 						// X and Y axis lists are walked side by side
 						hasX = enumX.MoveNext();
 						stepX = 0;
-						if (hasX && enumX.Current.value != null) {
-							AxisInfo valueX = enumX.Current;
-							int axisValue = (int)valueX.value.GetValue(embJst, null);
-							if (axisValue < numericUpDown2Value) {
+						if (hasX && enumX.Current.property != null) {
+							AxisInfo axisX = enumX.Current;
+							int axisValue = (int)axisX.property.GetValue(embJst, null);
+							if (axisValue < axisThresholdFromValue) {
 								// Quadratic response below the low dead-zone bound: step = 1e-9 *
-								// divX * distance². For example, with divX 50 and distance 10000,
+								// sensitivityX * distance². For example, with sensitivityX 50 and distance 10000,
 								// 1e-9 * 50 * 1e8 = 5 pixels. Any step under 1 is raised to 1, so
 								// the cursor always moves at least one pixel once outside the dead
 								// zone.
-								double exactionStep = unit*divX*Math.Pow((numericUpDown2Value-(axisValue)),2);
-								if (exactionStep < 1) {
-									exactionStep = 1;
+								double rawStep = unit*sensitivityX*Math.Pow((axisThresholdFromValue-(axisValue)),2);
+								if (rawStep < 1) {
+									rawStep = 1;
 								}
-								if (!valueX.isInverted) {
-									stepX = -1*Convert.ToInt32(Math.Round(exactionStep));
+								if (!axisX.isInverted) {
+									stepX = -Convert.ToInt32(Math.Round(rawStep));
 								}else{
-									stepX = 1*Convert.ToInt32(Math.Round(exactionStep));
+									stepX = Convert.ToInt32(Math.Round(rawStep));
 								}
-							}else if (axisValue > numericUpDown3Value) {
+							}else if (axisValue > axisThresholdToValue) {
 								// Mirror of the low side, measured from the high dead-zone bound;
 								// non-inverted axes move right for values above it.
-								double exactionStep = unit*divX*Math.Pow((axisValue-(numericUpDown3Value)),2);
-								if (exactionStep < 1) {
-									exactionStep = 1;
+								double rawStep = unit*sensitivityX*Math.Pow((axisValue-(axisThresholdToValue)),2);
+								if (rawStep < 1) {
+									rawStep = 1;
 								}
-								if (!valueX.isInverted) {
-									stepX = 1*Convert.ToInt32(Math.Round(exactionStep));
+								if (!axisX.isInverted) {
+									stepX = Convert.ToInt32(Math.Round(rawStep));
 								}else{
-									stepX = -1*Convert.ToInt32(Math.Round(exactionStep));
+									stepX = -Convert.ToInt32(Math.Round(rawStep));
 								}
 							}
 						}
 
 						hasY = enumY.MoveNext();
 						stepY = 0;
-						if (hasY && enumY.Current.value != null) {
-							AxisInfo valueY = enumY.Current;
-							int axisValue = (int)valueY.value.GetValue(embJst, null);
-							if (axisValue < numericUpDown2Value) {
-								double exactionStep = unit*divY*Math.Pow((numericUpDown2Value-(axisValue)),2);
-								if (exactionStep < 1) {
-									exactionStep = 1;
+						if (hasY && enumY.Current.property != null) {
+							AxisInfo axisY = enumY.Current;
+							int axisValue = (int)axisY.property.GetValue(embJst, null);
+							if (axisValue < axisThresholdFromValue) {
+								double rawStep = unit*sensitivityY*Math.Pow((axisThresholdFromValue-(axisValue)),2);
+								if (rawStep < 1) {
+									rawStep = 1;
 								}
-								if (!valueY.isInverted) {
-									stepY = -1*Convert.ToInt32(Math.Round(exactionStep));
+								if (!axisY.isInverted) {
+									stepY = -Convert.ToInt32(Math.Round(rawStep));
 								}else{
-									stepY = 1*Convert.ToInt32(Math.Round(exactionStep));
+									stepY = Convert.ToInt32(Math.Round(rawStep));
 								}
-							}else if (axisValue > numericUpDown3Value) {
-								double exactionStep = unit*divY*Math.Pow((axisValue-(numericUpDown3Value)),2);
-								if (exactionStep < 1) {
-									exactionStep = 1;
+							}else if (axisValue > axisThresholdToValue) {
+								double rawStep = unit*sensitivityY*Math.Pow((axisValue-(axisThresholdToValue)),2);
+								if (rawStep < 1) {
+									rawStep = 1;
 								}
-								if (!valueY.isInverted) {
-									stepY = 1*Convert.ToInt32(Math.Round(exactionStep));
+								if (!axisY.isInverted) {
+									stepY = Convert.ToInt32(Math.Round(rawStep));
 								}else{
-									stepY = -1*Convert.ToInt32(Math.Round(exactionStep));
+									stepY = -Convert.ToInt32(Math.Round(rawStep));
 								}
 							}
 						}
@@ -1135,21 +1132,21 @@ namespace VelsaLin
 		/// <summary>
 		/// Calculate the XY sensitivity
 		/// </summary>
-		public static void calcDivXY()
+		public static void calcSensitivityXY()
 		{
-            // Mode 1 reads numericUpDown5/4 and mode 2 reads numericUpDown8/7 for X and Y.
+            // Mode 1 reads the Sensitivity 1 values and mode 2 the Sensitivity 2 values for X and Y.
             if (sensitivity2 == false){
-                divX = numericUpDown5Value;
-                divY = numericUpDown4Value;
+                sensitivityX = sensitivity1AxisXValue;
+                sensitivityY = sensitivity1AxisYValue;
                 // Key-driven cursor step is a tenth of the sensitivity with a floor of 1, so a
                 // value of 35 gives 3 pixels per poll and 5 gives 1.
-                stepX = Math.Max(Convert.ToInt32(numericUpDown5Value) / 10, 1);
-                stepY = Math.Max(Convert.ToInt32(numericUpDown4Value) / 10, 1);
+                keyStepX = Math.Max(sensitivity1AxisXValue / 10, 1);
+                keyStepY = Math.Max(sensitivity1AxisYValue / 10, 1);
             }else{
-                divX = numericUpDown8Value;
-                divY = numericUpDown7Value;
-                stepX = Math.Max(Convert.ToInt32(numericUpDown8Value) / 10, 1);
-                stepY = Math.Max(Convert.ToInt32(numericUpDown7Value) / 10, 1);
+                sensitivityX = sensitivity2AxisXValue;
+                sensitivityY = sensitivity2AxisYValue;
+                keyStepX = Math.Max(sensitivity2AxisXValue / 10, 1);
+                keyStepY = Math.Max(sensitivity2AxisYValue / 10, 1);
             }
 		}
 

@@ -103,7 +103,7 @@ namespace VelsaLin.Tests
                 Func<int, object[]> row = i => new object[] { items[i].SrcType, items[i].Source, items[i].DestType, items[i].Target };
                 Assert.Equal(new object[] { mappingItem.Types.Button, "A", mappingItem.Types.Keyboard, 0x1E }, row(0));
                 Assert.Equal(new object[] { mappingItem.Types.Button, "D-pad Up", mappingItem.Types.MouseButton, MouseButtons.Left }, row(1));
-                Assert.Equal("StickLeftX", jst[0].AxisInfoList_X.Single().value.Name);
+                Assert.Equal("StickLeftX", jst[0].AxisInfoList_X.Single().property.Name);
                 Assert.True(jst[0].AxisInfoList_X.Single().isInverted);
                 Assert.Equal(new object[] { mappingItem.Types.AxisToButton, "StickRightY", mappingItem.Types.MouseWheelUp, null }, row(3));
                 Assert.Equal(mappingItem.Directions.Minus, items[3].Direction);
@@ -126,8 +126,8 @@ namespace VelsaLin.Tests
             App.Run(form =>
             {
                 EmbJoystick_XInput jst = App.Get<EmbJoystick_XInput[]>(form, "jst_XInput")[0];
-                jst.AxisInfoList_X.Add(new AxisInfo { value = typeof(EmbJoystick_XInput).GetProperty("StickLeftX") });
-                jst.AxisInfoList_Y.Add(new AxisInfo { value = typeof(EmbJoystick_XInput).GetProperty("StickLeftY"), isInverted = true });
+                jst.AxisInfoList_X.Add(new AxisInfo { property = typeof(EmbJoystick_XInput).GetProperty("StickLeftX") });
+                jst.AxisInfoList_Y.Add(new AxisInfo { property = typeof(EmbJoystick_XInput).GetProperty("StickLeftY"), isInverted = true });
                 Action move = () =>
                 {
                     App.Pump(50);
