@@ -63,15 +63,13 @@ namespace VelsaLin
         private void new_pictureBox_Click(object sender, EventArgs e) {
             // The handler assumes every click on this box arrives with MouseEventArgs; only the
             // left button acts.
-            MouseEventArgs mouseEvent = (MouseEventArgs)e;
-            if (mouseEvent.Button != MouseButtons.Left) {
+            if (((MouseEventArgs)e).Button != MouseButtons.Left) {
                 return;
             }
             newConfig();
         }
         private void remove_pictureBox_Click(object sender, EventArgs e) {
-            MouseEventArgs mouseEvent = (MouseEventArgs)e;
-            if (mouseEvent.Button != MouseButtons.Left) {
+            if (((MouseEventArgs)e).Button != MouseButtons.Left) {
                 return;
             }
             // Rows are removed from the last selected to the first because SelectedRows shrinks
@@ -325,8 +323,7 @@ namespace VelsaLin
             try {
                 XMLmanager writer = new XMLmanager();
                 
-                string savePath = path;
-                writer.StartFileDoc(savePath, "Joystick settings and mapping", "Configuration");
+                writer.StartFileDoc(path, "Joystick settings and mapping", "Configuration");
                 
                 writer.WriteStartElement("", "Settings", "");
                 

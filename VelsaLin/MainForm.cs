@@ -389,8 +389,7 @@ namespace VelsaLin
                 // to allow Tab as a mapping key.
                 if (keyData == Keys.Tab)
                 {
-                    KeyEventArgs ex = new KeyEventArgs(keyData);
-                    textBox1.Text = "Keyboard " + keyboardInput.encodeKey(ex);
+                    textBox1.Text = "Keyboard " + keyboardInput.encodeKey(new KeyEventArgs(keyData));
                     // Clearing the list choice makes the captured key the only source for the
                     // mapping.
                     this.comboBox3.SelectedIndex = -1;
@@ -432,7 +431,7 @@ namespace VelsaLin
 
             // Sums each control's Location up to the form, which requires sender to sit inside
             // this form.
-            while ((Control)sender != this)
+            while (sender != this)
             {
                 _x += ((Control)sender).Location.X;
                 _y += ((Control)sender).Location.Y;
@@ -455,7 +454,7 @@ namespace VelsaLin
             if (e.Button == MouseButtons.Right)
             {
                 //only for logo, cup, gamepad - to exclude other pb and labels
-                if (((Control)sender).GetType().Name == "PictureBox")
+                if (sender.GetType().Name == "PictureBox")
                 {
                     if (((Control)sender).Name != "logo_pictureBox" && ((Control)sender).Name != "cup_pictureBox" && ((Control)sender).Name != "gamepad_pictureBox")
                     {
@@ -472,7 +471,7 @@ namespace VelsaLin
                 l.Y += e.Location.Y;
 
                 //go up to form
-                while ((Control)cur != this)
+                while (cur != this)
                 {
                     l.X += cur.Left;
                     l.Y += cur.Top;
@@ -489,7 +488,7 @@ namespace VelsaLin
             if (e.Button == MouseButtons.Left && this.pressed)
             {
                 //only for logo, cup, gamepad - to exclude other pb and labels
-                if (((Control)sender).GetType().Name == "PictureBox")
+                if (sender.GetType().Name == "PictureBox")
                 {
                     if (((Control)sender).Name != "logo_pictureBox" && ((Control)sender).Name != "cup_pictureBox" && ((Control)sender).Name != "gamepad_pictureBox")
                     {

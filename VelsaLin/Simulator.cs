@@ -380,8 +380,7 @@ namespace VelsaLin
 					item.DestType  = mappingItem.Types.MouseButton;
                     // Enum.Parse throws for a name that is not a MouseButtons member, which aborts
                     // the rest of readMapping.
-                    object mouseBtn = Enum.Parse(typeof(MouseButtons), cmdStr);
-                    item.Target    = mouseBtn;
+                    item.Target    = Enum.Parse(typeof(MouseButtons), cmdStr);
 				}
 			}else if (row.Cells["Keyboard_Mouse"].Value.ToString()=="Sensitivity 1/2") {
 				item.DestType = mappingItem.Types.Mouse2;
@@ -590,12 +589,10 @@ namespace VelsaLin
 				item.Pressed = true;
 			}else if (item.DestType == mappingItem.Types.KbdLeft) {
 				item.Pressed = true;
-				MethodInvoker ptrMethod = new MethodInvoker(onKbdLeft);
-				frm.Invoke(ptrMethod);
+				frm.Invoke(new MethodInvoker(onKbdLeft));
 			}else if (item.DestType == mappingItem.Types.KbdRight) {
 				item.Pressed = true;
-				MethodInvoker ptrMethod = new MethodInvoker(onKbdRight);
-				frm.Invoke(ptrMethod);
+				frm.Invoke(new MethodInvoker(onKbdRight));
 			}else if (item.DestType == mappingItem.Types.kbdRow1Select) {
 				item.Pressed = true;
 			}else if (item.DestType == mappingItem.Types.kbdRow2Select) {
@@ -627,8 +624,7 @@ namespace VelsaLin
 					// Invoke; Invoke blocks until it runs, so the value cannot be overwritten
 					// first by this timer thread.
 					Simulator.radioCmd = (string)item.Target;
-					MethodInvoker ptrMethod = new MethodInvoker(runRadioCmd);
-					frm.Invoke(ptrMethod);
+					frm.Invoke(new MethodInvoker(runRadioCmd));
 				}
 			}
 		}
@@ -847,7 +843,7 @@ namespace VelsaLin
 				}
 				frm.currentConfig.index = newIndex;
                 frm.loadConfig(configPath);
-                frm.autoConfig_label.Text = (string)frm.currentConfig.name + " " + frm.currentConfig.index;
+                frm.autoConfig_label.Text = frm.currentConfig.name + " " + frm.currentConfig.index;
 			}
 		}
 
@@ -902,68 +898,57 @@ namespace VelsaLin
                     item.Pressed = false;
                     // The sensitivity toggle runs on the GUI thread because it touches the form's
                     // checkbox and sound player.
-                    MethodInvoker ptrMethod = new MethodInvoker(changeSensitivity);
-                    frm.Invoke(ptrMethod);
+                    frm.Invoke(new MethodInvoker(changeSensitivity));
                 }
                 else if (item.DestType == mappingItem.Types.Help)
                 {
                     item.Pressed = false;
-                    MethodInvoker ptrMethod = new MethodInvoker(openHelp);
-                    frm.Invoke(ptrMethod);
+                    frm.Invoke(new MethodInvoker(openHelp));
                 }
                 else if (item.DestType == mappingItem.Types.MelraRenKeyboard)
                 {
                     item.Pressed = false;
-                    MethodInvoker ptrMethod = new MethodInvoker(openMelraRenKeyboard);
-                    frm.Invoke(ptrMethod);
+                    frm.Invoke(new MethodInvoker(openMelraRenKeyboard));
                 }
                 else if (item.DestType == mappingItem.Types.KbdLeft)
                 {
                     item.Pressed = false;
-                    MethodInvoker ptrMethod = new MethodInvoker(onStickReleased);
-                    frm.Invoke(ptrMethod);
+                    frm.Invoke(new MethodInvoker(onStickReleased));
                 }
                 else if (item.DestType == mappingItem.Types.KbdRight)
                 {
                     item.Pressed = false;
-                    MethodInvoker ptrMethod = new MethodInvoker(onStickReleased);
-                    frm.Invoke(ptrMethod);
+                    frm.Invoke(new MethodInvoker(onStickReleased));
                 }
                 else if (item.DestType == mappingItem.Types.kbdRow1Select)
                 {
                     item.Pressed = false;
-                    MethodInvoker ptrMethod = new MethodInvoker(onKbdRow1Select);
-                    frm.Invoke(ptrMethod);
+                    frm.Invoke(new MethodInvoker(onKbdRow1Select));
                 }
                 else if (item.DestType == mappingItem.Types.kbdRow2Select)
                 {
                     item.Pressed = false;
-                    MethodInvoker ptrMethod = new MethodInvoker(onKbdRow2Select);
-                    frm.Invoke(ptrMethod);
+                    frm.Invoke(new MethodInvoker(onKbdRow2Select));
                 }
                 else if (item.DestType == mappingItem.Types.kbdRow3Select)
                 {
                     item.Pressed = false;
-                    MethodInvoker ptrMethod = new MethodInvoker(onKbdRow3Select);
-                    frm.Invoke(ptrMethod);
+                    frm.Invoke(new MethodInvoker(onKbdRow3Select));
                 }
                 else if (item.DestType == mappingItem.Types.kbdRow4Select)
                 {
                     item.Pressed = false;
-                    MethodInvoker ptrMethod = new MethodInvoker(onKbdRow4Select);
-                    frm.Invoke(ptrMethod);
+                    frm.Invoke(new MethodInvoker(onKbdRow4Select));
                 }
                 else if (item.DestType == mappingItem.Types.kbdRow5Select)
                 {
                     item.Pressed = false;
-                    MethodInvoker ptrMethod = new MethodInvoker(onKbdRow5Select);
-                    frm.Invoke(ptrMethod);
+                    frm.Invoke(new MethodInvoker(onKbdRow5Select));
                 }
                 else if (item.DestType == mappingItem.Types.NextConfig)
                 {
                     item.Pressed = false;
-                    MethodInvoker ptrMethod = new MethodInvoker(LoadNextConfig);
-                    frm.Invoke(ptrMethod);
+                    frm.Invoke(new MethodInvoker(LoadNextConfig));
                 }
                 else if (item.DestType == mappingItem.Types.Vibration)
                 {

@@ -94,8 +94,8 @@ namespace VelsaLin
                 input.Data.Keyboard.Scan = (ushort)vk;
 
                 if (item.ExtKey)
-                    input.Data.Keyboard.Flags = (uint)0x0008 | (uint)0x0001;
-                else input.Data.Keyboard.Flags = (uint)0x0008;
+                    input.Data.Keyboard.Flags = 0x0008 | 0x0001;
+                else input.Data.Keyboard.Flags = 0x0008;
             }
             else //vk, vk repeat
             {
@@ -104,8 +104,8 @@ namespace VelsaLin
                 input.Data.Keyboard.Scan = 0;
 
                 if (item.ExtKey)
-                    input.Data.Keyboard.Flags = (uint)0x0001;
-                else input.Data.Keyboard.Flags = (uint)0x0000;
+                    input.Data.Keyboard.Flags = 0x0001;
+                else input.Data.Keyboard.Flags = 0x0000;
             }
             input.Data.Keyboard.Time = 0;
             input.Data.Keyboard.ExtraInfo = IntPtr.Zero;
@@ -151,8 +151,8 @@ namespace VelsaLin
                 // 0x000A is the scan-code flag plus KEYEVENTF_KEYUP (0x0002). The code and flags
                 // match the keydown, so the same key is released.
                 if (item.ExtKey)
-                    input.Data.Keyboard.Flags = (uint)0x000A | (uint)0x0001;
-                else input.Data.Keyboard.Flags = (uint)0x000A;
+                    input.Data.Keyboard.Flags = 0x000A | 0x0001;
+                else input.Data.Keyboard.Flags = 0x000A;
             }
             else //vk, vk repeat
             {
@@ -160,8 +160,8 @@ namespace VelsaLin
                 input.Data.Keyboard.Scan = 0;
 
                 if (item.ExtKey)
-                    input.Data.Keyboard.Flags = (uint)0x0002 | (uint)0x0001;
-                else input.Data.Keyboard.Flags = (uint)0x0002;
+                    input.Data.Keyboard.Flags = 0x0002 | 0x0001;
+                else input.Data.Keyboard.Flags = 0x0002;
             }
             input.Data.Keyboard.Time = 0;
             input.Data.Keyboard.ExtraInfo = IntPtr.Zero;
@@ -230,7 +230,7 @@ namespace VelsaLin
                 item.ExtKey = false;
                 // Right Shift is not an extended key, so it needs its own scan code rather than
                 // the extended flag.
-                item.Target = (int)0x0036; //shift right scan
+                item.Target = 0x0036; //shift right scan
             }
             else if (keyStr == "ShiftKey Left")
             {

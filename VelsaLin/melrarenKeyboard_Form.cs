@@ -131,8 +131,7 @@ namespace VelsaLin
         {
             try
             {
-                MethodInvoker mi = new MethodInvoker(TimerAction);
-                Invoke(mi);
+                Invoke(new MethodInvoker(TimerAction));
             }
             catch { }
         }
@@ -342,8 +341,7 @@ namespace VelsaLin
                 }
                 x = x + rect.Width + SP_W;
             }
-            rect = new Rectangle(start_x,start_y,rect.Right - start_x,rect.Height); //Return optimized collecive rectangle
-            return rect;
+            return new Rectangle(start_x,start_y,rect.Right - start_x,rect.Height); //Return optimized collecive rectangle
         }
 
         private void melrarenKeyboard_Form_ResizeEnd(object sender, EventArgs e)

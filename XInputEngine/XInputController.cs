@@ -116,7 +116,7 @@ namespace XInputEngine
         {
             lock (sync)
             {
-                setMotors((ushort)(left * 65535), (ushort)(right * 65535));
+                setMotors((ushort)(left * ushort.MaxValue), (ushort)(right * ushort.MaxValue));
                 if (stopTimer != null) stopTimer.Dispose();
                 // A stop already due from an older timer must not end this vibration.
                 Timer timer = null;
