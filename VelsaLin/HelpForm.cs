@@ -63,8 +63,8 @@ namespace VelsaLin
             Graphics g = CreateGraphics();
 
             // This is a new bitmap, so drawing on it leaves the shared resource image untouched.
-            Bitmap mapEmpty = new Bitmap(global::VelsaLin.Properties.Resources.help_bg);
-            Graphics mapGraphics = Graphics.FromImage(mapEmpty);
+            Bitmap helpBitmap = new Bitmap(global::VelsaLin.Properties.Resources.help_bg);
+            Graphics mapGraphics = Graphics.FromImage(helpBitmap);
             mapGraphics.SmoothingMode = SmoothingMode.AntiAlias;
 
             Font drawFont = new Font("Segoe UI", 18, FontStyle.Bold);
@@ -147,14 +147,14 @@ namespace VelsaLin
 
             // Coordinates are in bitmap pixels. Stretching the finished image to the primary
             // screen keeps labels and lines lined up at any resolution.
-            g.DrawImage(mapEmpty, 0, 0, Screen.PrimaryScreen.Bounds.Size.Width, Screen.PrimaryScreen.Bounds.Size.Height);
+            g.DrawImage(helpBitmap, 0, 0, Screen.PrimaryScreen.Bounds.Size.Width, Screen.PrimaryScreen.Bounds.Size.Height);
 
             drawFont.Dispose();
             drawBrush.Dispose();
             drawBrushUnAssigned.Dispose();
             drawFormat.Dispose();
             mapGraphics.Dispose();
-            mapEmpty.Dispose();
+            helpBitmap.Dispose();
             g.Dispose();
 
             // The form starts with zero opacity and becomes visible only once the first picture is
@@ -167,11 +167,11 @@ namespace VelsaLin
 
         /// <summary>
         /// Returns the filled rectangle. isAssigned becomes false for "Not Assigned" and true for a
-        /// normal label. With a null drawBrush1 (the app name) the fill is Firebrick and isAssigned
+        /// normal label. With a null assignedBrush (the app name) the fill is Firebrick and isAssigned
         /// is left as it was.
         /// </summary>
         private Rectangle drawLabel(ref bool isAssigned, Graphics imageGraphics, string drawString, 
-                                    Font drawFont, SolidBrush drawBrush1, SolidBrush drawBrush2, 
+                                    Font drawFont, SolidBrush assignedBrush, SolidBrush unassignedBrush, 
                                     int x, int y, StringFormat drawFormat)
         {
             var size = TextRenderer.MeasureText(drawString, drawFont);
@@ -180,12 +180,12 @@ namespace VelsaLin
             // Exact, case-sensitive match with the default string in HelpTable.
             if (drawString == "Not Assigned")
             {
-                imageGraphics.FillRectangle(drawBrush2, rect);
+                imageGraphics.FillRectangle(unassignedBrush, rect);
                 isAssigned = false;
             }
             else
             {
-                if (drawBrush1 == null)
+                if (assignedBrush == null)
                 {
                     SolidBrush newBrush = new SolidBrush(Color.Firebrick);
                     imageGraphics.FillRectangle(newBrush, rect);
@@ -193,7 +193,7 @@ namespace VelsaLin
                 }
                 else
                 {
-                    imageGraphics.FillRectangle(drawBrush1, rect);
+                    imageGraphics.FillRectangle(assignedBrush, rect);
                     isAssigned = true;
                 }
             }

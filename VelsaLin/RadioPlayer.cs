@@ -118,7 +118,7 @@ namespace VelsaLin
         {
             try
             {
-                string websiteStr = "";
+                string displayTitle = "";
                 // An empty channel title skips the whole refresh, leaving the label and tooltip as
                 // they were.
                 if (channelTitle == "") return;
@@ -131,38 +131,38 @@ namespace VelsaLin
                     // the result is "Radio X - Song".
                     if ((mediaAuthor != "") && (channelTitle.IndexOf(mediaAuthor) == -1))
                     {
-                        websiteStr = mediaAuthor;
+                        displayTitle = mediaAuthor;
                     }
                     if ((mediaTitle != "") && (channelTitle.IndexOf(mediaTitle) == -1))
                     {
-                        if (websiteStr == "")
+                        if (displayTitle == "")
                         {
-                            websiteStr = mediaTitle;
+                            displayTitle = mediaTitle;
                         }
                         else
                         {
                             // Prevents "A - A" when the stream reports the same text as author and
                             // title.
-                            if (websiteStr != mediaTitle)
+                            if (displayTitle != mediaTitle)
                             {
-                                websiteStr += " - " + mediaTitle;
+                                displayTitle += " - " + mediaTitle;
                             }
                         }
                     }
-                    if (websiteStr == "")
+                    if (displayTitle == "")
                     {
-                        websiteStr = channelTitle;
+                        displayTitle = channelTitle;
                     }
                     else
                     {
-                        websiteStr = channelTitle + " - " + websiteStr;
+                        displayTitle = channelTitle + " - " + displayTitle;
                     }
                 }
                 else
                 {
-                    websiteStr = channelTitle;
+                    displayTitle = channelTitle;
                 }
-                radioStr = websiteStr;
+                radioStr = displayTitle;
                 string mediaPosStr = m_Player.controls.currentPositionString;
                 // Before playback starts the position string is empty, so "00:00" is shown
                 // instead.

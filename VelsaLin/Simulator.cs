@@ -1104,14 +1104,14 @@ namespace VelsaLin
 		private static string addForce_XInput(string vib)
 		{
 			string[] pieces = vib.Split('_');
-			int[] bit        ={10,20,30,40,50,60,70,80,90,100};
-			int[] timeStep   ={50,100,150,250,500,900,2000,5000,10000,100000,1000000};
+			int[] strengths  ={10,20,30,40,50,60,70,80,90,100};
+			int[] durations  ={50,100,150,250,500,900,2000,5000,10000,100000,1000000};
 			// Maps "Vib_<d>_<m1>_<m2>" indices to real values: each index selects an entry, so
 			// "Vib_2_0_9" gives "150_10_100" (150 ms duration, strengths 10 and 100). Indices
 			// outside 0..10 for duration or 0..9 for strength throw IndexOutOfRangeException, and
 			// a string with fewer than four '_' pieces throws too; readMapping's catch then stops
 			// the whole mapping load.
-			return timeStep[Convert.ToInt32(pieces[1])]+"_"+bit[Convert.ToInt32(pieces[2])]+"_"+bit[Convert.ToInt32(pieces[3])];
+			return durations[Convert.ToInt32(pieces[1])]+"_"+strengths[Convert.ToInt32(pieces[2])]+"_"+strengths[Convert.ToInt32(pieces[3])];
 		}
 
 		/// <summary>
