@@ -27,7 +27,7 @@ namespace VelsaLin
         [DllImport("user32.dll", EntryPoint = "GetForegroundWindow")]
         private static extern IntPtr GetForegroundWindow();
         [DllImport("user32.dll", EntryPoint = "GetWindowThreadProcessId")]
-        private static extern uint GetWindowThreadProcessId(IntPtr Hwnd, IntPtr proccess);
+        private static extern uint GetWindowThreadProcessId(IntPtr Hwnd, IntPtr processId);
         [DllImport("user32.dll", EntryPoint = "GetKeyboardLayout")]
         private static extern IntPtr GetKeyboardLayout(uint thread);
         public event EventHandler kbdClosing;
