@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -355,7 +356,7 @@ namespace VelsaLin.Tests
             {
                 ToolStripComboBox channels = App.Get<ToolStripComboBox>(form, "radioChannels_ComboBox");
                 Assert.Equal(new[] { "Off", "Example Radio One", "Example Radio Two" },
-                    channels.Items.Cast<object>().Select(c => c is radioChannel ? ((radioChannel)c).menuTitle : c.ToString()));
+                    ChannelTitles());
                 channels.SelectedIndex = 1;
                 Assert.True(App.WaitFor(() => form.radioText_label.Text.StartsWith("Example Radio One - one - 00:0")));
                 form.controlRadioFromJoystick("Pause");
@@ -374,6 +375,15 @@ namespace VelsaLin.Tests
                 App.Pump(200);
                 Assert.Equal("This radio channel cannot be played!", form.radioText_label.Text);
             });
+        }
+
+        /// <summary>
+        /// The radio menu's entries as shown: "Off", then each channel's title.
+        /// </summary>
+        private IEnumerable<string> ChannelTitles()
+        {
+            return App.Get<ToolStripComboBox>(form, "radioChannels_ComboBox").Items.Cast<object>()
+                .Select(c => c is radioChannel ? ((radioChannel)c).menuTitle : c.ToString());
         }
 
         /// <summary>
@@ -433,7 +443,7 @@ namespace VelsaLin.Tests
                 Assert.Contains("Third Renamed", saved);
                 Assert.DoesNotContain("Example Radio One", saved);
                 Assert.Equal(new[] { "Off", "Example Radio Two", "Third Renamed" },
-                    App.Get<ToolStripComboBox>(form, "radioChannels_ComboBox").Items.Cast<object>().Select(c => c is radioChannel ? ((radioChannel)c).menuTitle : c.ToString()));
+                    ChannelTitles());
 
                 // With every channel removed the program starts without an error and the editor
                 // opens again; with the file gone it still adds, saves and closes.
@@ -460,7 +470,7 @@ namespace VelsaLin.Tests
                         App.Call(editor, "add_button_Click", null, EventArgs.Empty);
                     }));
                     Assert.Equal(new[] { "Off", channel },
-                        App.Get<ToolStripComboBox>(form, "radioChannels_ComboBox").Items.Cast<object>().Select(c => c is radioChannel ? ((radioChannel)c).menuTitle : c.ToString()));
+                        ChannelTitles());
                     File.Delete(App.Data + "radioChannels.xml");
                 }
             });
