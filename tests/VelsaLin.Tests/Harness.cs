@@ -64,6 +64,12 @@ namespace VelsaLin.Tests
         /// </summary>
         public static void Run(Action<MainForm> job)
         {
+            // The test runner holds pool threads beside the program's worker loops; with the
+            // pool's minimum of one thread per core the controller's polling timer would wait
+            // for the pool to grow, and a short tap would pass unread.
+            int workers, ports;
+            ThreadPool.GetMinThreads(out workers, out ports);
+            ThreadPool.SetMinThreads(Math.Max(workers, 16), ports);
             Reset();
             MainForm form = Open();
             try
